@@ -1,0 +1,6 @@
+namespace com.dalviren.consumomasivo.Funciones_Genericas
+{
+    public partial class FuncionesGrales
+    {
+    }
+}
