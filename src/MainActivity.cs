@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using com.dalviren.consumomasivo.Online;
 
 using Org.Json;
 
@@ -23,8 +22,6 @@ using Android.Net.Wifi;
 
 using Android.Graphics.Drawables;
 
-using com.dalviren.consumomasivo.Clases_Genericas;
-using com.dalviren.consumomasivo.Functions;
 
 using com.dalviren.consumomasivo.Context;
 

@@ -4,7 +4,6 @@ using Android.Widget;
 using Android.OS;
 using Android.Content;
 using com.dalviren.consumomasivo.Funciones_Genericas;
-using com.dalviren.consumomasivo.Functions;
 using System.Collections.Generic;
 
 using Android.Support.V4.App;
@@ -15,7 +14,6 @@ using Android.Util;
 using Android.Graphics;
 using Android.Database.Sqlite;
 
-using com.dalviren.consumomasivo.Clases_Genericas;
 
 
 

@@ -755,6 +755,11 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
         #region Eventos
 
         /// <summary>
+        /// The photo screen sacarFoto opens; the TC25 screen opens its own.
+        /// </summary>
+        protected virtual Type PantallaFoto { get { return typeof(CapturaFotoActivity); } }
+
+        /// <summary>
         /// Opens the photo screen for the GTIN currently shown. "clase" is the plain GTIN type, the
         /// missing-photo type, or, for any other value, the illegible type.
         /// </summary>
@@ -762,7 +767,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
         {
             if (producto == fGrales.TipoGtin())
             {
-                Intent fotoactivity = new Intent(this, typeof(CapturaFotoActivity));
+                Intent fotoactivity = new Intent(this, PantallaFoto);
                 fotoactivity.PutExtra("muestra", muestra);
                 fotoactivity.PutExtra("campaña", ecronograma.Campania.ToString());
                 fotoactivity.PutExtra("gtin", this.txtproducto.Text.Trim());
@@ -772,7 +777,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
             }
             else if (producto == fGrales.TipoGtinFaltanteFoto())
             {
-                Intent fotoactivity = new Intent(this, typeof(CapturaFotoActivity));
+                Intent fotoactivity = new Intent(this, PantallaFoto);
                 fotoactivity.PutExtra("muestra", muestra);
                 fotoactivity.PutExtra("campaña", ecronograma.Campania.ToString());
                 fotoactivity.PutExtra("gtin", this.txtproducto.Text.Trim());
@@ -782,7 +787,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
             }
             else
             {
-                Intent fotoactivity = new Intent(this, typeof(CapturaFotoActivity));
+                Intent fotoactivity = new Intent(this, PantallaFoto);
                 fotoactivity.PutExtra("muestra", muestra);
                 fotoactivity.PutExtra("campaña", ecronograma.Campania.ToString());
                 fotoactivity.PutExtra("gtin", this.txtproducto.Text.Trim());
@@ -1432,7 +1437,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
         /// A new Scanner is created on every start. It keeps scanning after each decode, and every
         /// start resets the decoder settings.
         /// </summary>
-        private void startScanner(bool scanFullScreen)
+        protected virtual void startScanner(bool scanFullScreen)
         {
             try
             {

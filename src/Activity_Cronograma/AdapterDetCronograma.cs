@@ -242,7 +242,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                                     progress.SetMessage("Procesando, espere por favor...");
                                     progress.SetCancelable(false);
                                     progress.Show();
-                                    import.GetImportacionMobileMovimientosAsync(usuario, crono.Muestra, Convert.ToString(pais));
+                                    import.GetImportacionMobileMovimientosAsync(this.usuario, crono.Muestra, Convert.ToString(pais));
                                     import.GetImportacionMobileMovimientosCompleted += SERVICE_GetImportacionMobileMovimientosCompleted;
                                 }
                                 else
@@ -392,7 +392,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                                     progress.SetMessage("Procesando, espere por favor...");
                                     progress.SetCancelable(false);
                                     progress.Show();
-                                    import.GetMovimientosMobile2RelevamientoAsync(usuario, crono.Muestra, Convert.ToString(pais));
+                                    import.GetMovimientosMobile2RelevamientoAsync(this.usuario, crono.Muestra, Convert.ToString(pais));
                                     import.GetMovimientosMobile2RelevamientoCompleted += SERVICE_GetMovimientosMobile2RelevamientoCompleted;
                                 }
                                 else
@@ -689,6 +689,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                             listaImagen.idSession = numAleatorio;
                             listaImagen.idUsuario = usuarioID;
                             ws_exportacion.PutExportacionImagenesMobileAsync(listaImagen);
+                            ws_exportacion.PutExportacionImagenesMobileCompleted -= ws_exportacion_PutExportacionMobileImageCompleted;
                             ws_exportacion.PutExportacionImagenesMobileCompleted += ws_exportacion_PutExportacionMobileImageCompleted;
                         }
                     }

@@ -10,7 +10,6 @@ using Java.Interop;
 using Android.Content.PM;
 using com.dalviren.consumomasivo.Entidades;
 using com.dalviren.consumomasivo.Funciones_Genericas;
-using com.dalviren.consumomasivo.GcpApi.Model;
 using System.Collections.Generic;
 using System.Linq;
 

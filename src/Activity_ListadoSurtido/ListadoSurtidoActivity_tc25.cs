@@ -12,7 +12,6 @@ using Android.Views;
 using Android.Widget;
 using com.dalviren.consumomasivo.Entidades;
 using com.dalviren.consumomasivo.Funciones_Genericas;
-using com.dalviren.consumomasivo.Sqlite;
 using Symbol.XamarinEMDK;
 using Symbol.XamarinEMDK.Barcode;
 
@@ -690,8 +689,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 								                         if (Resultado == "OK")
 								                         {
-									                         // The success toast shows the code-change label.
-									                         Toast toast = Toast.MakeText(this, fGrales.ItemCambioCodigo(), ToastLength.Short);
+									                         Toast toast = Toast.MakeText(this, fGrales.ItemNoEncontrados(), ToastLength.Short);
 									                         toast.SetGravity(GravityFlags.Center, 0, 0);
 									                         toast.Show();
 

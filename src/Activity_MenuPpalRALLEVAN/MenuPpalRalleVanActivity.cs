@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Graphics.Drawables;
 using Android.Support.V4.Content;
-using com.dalviren.consumomasivo.enums;
 using com.dalviren.consumomasivo.Funciones_Genericas;
 using com.dalviren.consumomasivo.Entidades;
 using com.dalviren.consumomasivo.Context;
@@ -1774,6 +1773,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             listaMobileExportacion.idSession = idSesion;
                             listaMobileExportacion.idUsuario = idUsuario;
                             ws_exportacion.PutExportacionImagenesMobileAsync(listaMobileExportacion);
+                            ws_exportacion.PutExportacionImagenesMobileCompleted -= ws_exportacion_PutExportacionMobileImageCompleted;
                             ws_exportacion.PutExportacionImagenesMobileCompleted += ws_exportacion_PutExportacionMobileImageCompleted;
                         }
                     }

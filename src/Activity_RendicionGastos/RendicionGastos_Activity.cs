@@ -12,11 +12,9 @@ using Android.Widget;
 using System.Web;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using com.dalviren.consumomasivo.Activity_MosaicoProductos;
 using com.dalviren.consumomasivo.Funciones_Genericas;
 using Android.Text;
 using com.dalviren.consumomasivo.Activity_Cronograma;
-using com.dalviren.consumomasivo.Adapter;
 using System.IO;
 using Android.Database;
 using com.dalviren.consumomasivo.Context;
@@ -533,9 +531,9 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
                 if (Ws_Respuesta == "OK")
                 {
                     string fecha = fechaRendicion.Text;
-                    // Marks as sent the first store in the list for the date, not necessarily the
-                    // store that was selected in the spinner.
-                    fnGrales.ActualizarEstadoRendicionGastoRALLEVAN(_lsttiendas[0].ToString().Split('-')[0].Trim(), fecha);
+                    // Marks as sent the store selected in the spinner, the one whose report was
+                    // sent.
+                    fnGrales.ActualizarEstadoRendicionGastoRALLEVAN(_tienda.ToString().Split('-')[0].Trim(), fecha);
 
                     // Images are only uploaded when the count read before confirming was above
                     // zero. With none, the export finishes right here.

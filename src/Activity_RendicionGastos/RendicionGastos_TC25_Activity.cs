@@ -22,7 +22,6 @@ using com.dalviren.consumomasivo.ExportService;
 using com.dalviren.consumomasivo.Funciones_Genericas;
 using com.dalviren.consumomasivo.Entidades;
 using com.dalviren.consumomasivo.Context;
-using com.dalviren.consumomasivo.Activity_Mensajes;
 using System.IO;
 
 namespace com.dalviren.consumomasivo.Activity_RendicionGastos
@@ -387,6 +386,7 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
                         ListaMobileExportacionRendicionGasto Lmob = new ListaMobileExportacionRendicionGasto();
                         Lmob.Mobile_RendicionGasto = rendicion;
                         ws_exportacion.PutExportacionRendicionGastosMobileAsync(Lmob);
+                        ws_exportacion.PutExportacionRendicionGastosMobileCompleted -= ws_exportacion_PutExportacionRendicionGastosMobileCompleted;
                         ws_exportacion.PutExportacionRendicionGastosMobileCompleted += new ExportService.PutExportacionRendicionGastosMobileCompletedEventHandler(ws_exportacion_PutExportacionRendicionGastosMobileCompleted);
                     }
                     else
@@ -517,6 +517,7 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
 
                             LmobImagen.Mobile_ImagenRendicionGasto = imgRend;
                             ws_exportacion.PutExportacionImagenRendicionGastosMobileAsync(LmobImagen);
+                            ws_exportacion.PutExportacionImagenRendicionGastosMobileCompleted -= ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted;
                             ws_exportacion.PutExportacionImagenRendicionGastosMobileCompleted += new ExportService.PutExportacionImagenRendicionGastosMobileCompletedEventHandler(ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted);
                         }
 

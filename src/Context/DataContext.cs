@@ -12,6 +12,9 @@ namespace com.dalviren.consumomasivo.Context
 {
     public class DataContext
     {
+        // The last connection made by CreateDB, so CloseDB can close it.
+        private SQLiteConnection ultima;
+
         public SQLiteConnection CreateDB()
         {
             // The database file sits in the app's private Personal folder, so it lasts between
@@ -22,8 +25,19 @@ namespace com.dalviren.consumomasivo.Context
 
             // The second argument makes SQLite-net store DateTime values as ticks.
             var db = new SQLiteConnection(dbPath, true);
+            ultima = db;
 
             return db;
+        }
+
+        public void CloseDB()
+        {
+            if (ultima != null)
+            {
+                ultima.Close();
+                ultima.Dispose();
+                ultima = null;
+            }
         }
     }
 }

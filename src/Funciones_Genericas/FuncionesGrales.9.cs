@@ -1,5 +1,4 @@
 using com.dalviren.consumomasivo.Entidades;
-using com.dalviren.consumomasivo.Parametros;
 using System;
 using System.Linq;
 
@@ -8,8 +7,9 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
      public partial class FuncionesGrales
     {
         /// <summary>
-        /// Returns one item from the chosen list of sample vMuestra, or null. It looks first for
-        /// the item whose Orden is one above vOrden. If there is none, it returns the item with the
+        /// Returns one item from the chosen list of sample vMuestra, or null. Callers pass the
+        /// shown Orden minus one, so it returns the item with the highest Orden below the shown one,
+        /// that is the previous item of the list. If there is none, it wraps to the item with the
         /// highest Orden above zero. The returned item's Contador holds the size of the filtered
         /// list as text.
         /// </summary>
@@ -26,7 +26,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 
                 // Convert.ToInt32 throws on text that is not numeric, and it turns a null vOrden
-                // into 0. Example: vOrden "5" gives 6, so the item with Orden 6 is tried first.
+                // into 0. Example: vOrden "5" (shown Orden 6) gives 6, so the highest Orden below 6
+                // is taken.
                 int siguientemenosuno = Convert.ToInt32(vOrden) + 1;
 
                 #region "LISTADOS DE PICKING"
@@ -48,18 +49,18 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                        .OrderByDescending(z => z.Orden).ToList();
 
 
-                        // Orden values are expected to be unique within the list. If two items
-                        // share one, FirstOrDefault takes the first of them in the descending
-                        // order.
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        // The list is sorted by descending Orden, so the first item below the
+                        // threshold is the previous one. If two items share that Orden,
+                        // FirstOrDefault takes the first of them in the descending order.
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
                         {
-                            // The list is sorted by descending Orden, so this picks the highest
-                            // Orden above zero. Example: the list holds Orden 9, 4 and 2, and item
-                            // 6 is missing, so item 9 is returned. Items with Orden zero or below
-                            // are never returned by this fallback.
+                            // Nothing lies below the shown item, so this wraps to the highest Orden
+                            // above zero. Example: the list holds Orden 9, 4 and 2, and Back is
+                            // pressed on item 2, so item 9 is returned. Items with Orden zero or
+                            // below are never returned by this fallback.
                             aux = aux1.Where(z => z.Orden > 0).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
@@ -73,7 +74,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector))
                        .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -94,7 +95,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                        .OrderByDescending(z => z.Orden).ToList();
 
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -130,7 +131,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != ""))
                             .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -148,7 +149,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Descripcion.Contains(busqueda))
                             .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -166,7 +167,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -183,7 +184,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // across every list in this method.
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != "") && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -211,7 +212,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante)
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -227,7 +228,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Descripcion.Contains(busqueda))
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -245,7 +246,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Sector.Contains(sector))
                            .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -263,7 +264,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                       
@@ -284,7 +285,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado)
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -301,7 +302,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Descripcion.Contains(busqueda))
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -319,7 +320,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -335,7 +336,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -369,7 +370,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote))
                                .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -388,7 +389,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote) && z.Descripcion.Contains(busqueda))
                                   .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -429,7 +430,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                    .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -444,7 +445,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.Descripcion.Contains(busqueda) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                     .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -464,7 +465,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.Sector.Contains(sector))
                          .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -479,7 +480,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.CodEmpre == codempre)
                          .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden == siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.dalviren.consumomasivo.Context;
 using com.dalviren.consumomasivo.Entidades;
-using com.dalviren.consumomasivo.Almacenamiento;
 using System.Linq.Expressions;
 using SQLite;
 using System.Linq;
@@ -142,7 +141,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
         public List<EntidadRelevaCat2> GetRelevaCategoriaSinLeer(EntidadCronograma ecronograma)
         {
-            int Estado = EstadoRelevaxCategoriaIniciado();
+            string Estado = EstadoRelevaxCategoriaIniciado();
             SQLiteConnection cnx = contexto.CreateDB();
 
             try
