@@ -26,10 +26,10 @@ stale() {
 }
 
 if stale "$server" stubs/WebServices src; then
-  dotnet build stubs/WebServices/WebServices.csproj -v q -nologo
+  dotnet build stubs/WebServices/WebServices.csproj -v q -nologo -clp:ErrorsOnly
 fi
 if stale "$host" src stubs/Android stubs/Scanners stubs/Host; then
-  dotnet build ConsumoMasivo.sln -v q -nologo
+  dotnet build ConsumoMasivo.sln -v q -nologo -clp:ErrorsOnly
 fi
 
 port_busy() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
@@ -55,5 +55,4 @@ port_busy "$port" || { echo "the server does not answer on port $port" >&2; cat 
 
 export CONSUMOMASIVO_WS_URL="http://127.0.0.1:$port/"
 export CONSUMOMASIVO_DEVICE_ID=$device
-export MONO_IOMAP=all
 mono "$host"

@@ -2,7 +2,6 @@
 # Builds everything (app, stand-ins, server replacement) and runs the tests under Mono.
 set -euo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 dotnet build stubs/WebServices/WebServices.csproj -v q -nologo
 dotnet build ConsumoMasivo.sln -v q -nologo
 dotnet test tests/ConsumoMasivo.Tests/ConsumoMasivo.Tests.csproj --no-build -nologo

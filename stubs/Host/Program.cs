@@ -16,6 +16,8 @@ namespace Host
                     Console.Write("> ");
                     if ((line = Console.ReadLine()) == null || line.Trim() == "quit") break;
                     Console.WriteLine(driver.Run(line));
+                    // The last activity finished: the app has closed.
+                    if (driver.Top == null) break;
                 }
             }
             return 0;

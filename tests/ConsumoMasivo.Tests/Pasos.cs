@@ -25,5 +25,15 @@ namespace ConsumoMasivo.Tests
 
         /// <summary>Opens row N of the schedule (the visit menu).</summary>
         public static string AbrirVisita(Driver d, int fila = 0) => d.Run("pick detpromoLista " + fila);
+
+        /// <summary>From the schedule, opens the expense report of the device kind.</summary>
+        public static string AbrirGastos(Driver d) => d.Run("tap btnRendicion");
+
+        /// <summary>On a photo screen: takes a picture (the camera app answers) and returns the screen.</summary>
+        public static string Foto(Driver d)
+        {
+            d.Run("tap cameraButton");
+            return d.Run("photo");
+        }
     }
 }
