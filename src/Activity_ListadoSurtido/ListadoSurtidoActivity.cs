@@ -805,9 +805,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                                         if (rta == "OK")
                                         {
                                             sacarFoto(producto);
-                                            // Reloads with an empty list filter while keeping the
-                                            // sector and supplier, and stays at the current order.
-                                            eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, sector, codempre);
+                                            // Reloads the current list while keeping the sector
+                                            // and supplier, and stays at the current order.
+                                            eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, glb_Estado, string.Empty, sector, codempre);
                                             SetearValores(eMovimiento);
                                         }
                                         else
@@ -1213,9 +1213,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
             builder.SetNegativeButton("Cancelar", (senderAlert, args) =>
             {
                 sector = string.Empty;
-                // Cancel also passes an empty list state, so the reload is not limited to the
-                // current list.
-                eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, "1", contador, string.Empty, string.Empty, sector, codempre);
+                eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, "1", contador, glb_Estado, string.Empty, sector, codempre);
 
                 if (eMovimiento != null)
                 {
@@ -2492,7 +2490,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                             if (rta == "OK")
                             {
                                 sacarFoto(producto);
-                                eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, string.Empty, string.Empty, sector, codempre);
+                                eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, glb_Estado, string.Empty, sector, codempre);
                                 SetearValores(eMovimiento);
                             }
                             else

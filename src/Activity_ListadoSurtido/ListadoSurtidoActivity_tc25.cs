@@ -802,12 +802,12 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 										                                                if (chequeoST == "OK")
 										                                                {
 											                                                sacarFoto(producto);
-											                                                // After an illegible mark the list reloads with no
-											                                                // state filter and no search.
+											                                                // After an illegible mark the current list reloads with
+											                                                // no search.
 											                                                eMovimiento =
 													                                                fGrales.GetMovimientoPorOrdenAscendente(
 															                                                muestra, txtOrden.Text, contador,
-															                                                string.Empty, string.Empty, sector,
+															                                                glb_Estado, string.Empty, sector,
 															                                                codempre);
 											                                                SetearValores(eMovimiento);
 										                                                }
@@ -1160,12 +1160,12 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 			builder.SetNegativeButton("Cancelar", (senderAlert, args) =>
 			                                      {
-				                                      // Cancel clears the sector and reloads with an empty
-				                                      // state filter.
+				                                      // Cancel clears the sector and reloads the current
+				                                      // list.
 				                                      sector = string.Empty;
 				                                      eMovimiento =
 						                                      fGrales.GetMovimientoPorOrdenAscendente(muestra, "1",
-								                                      contador, string.Empty, string.Empty, sector,
+								                                      contador, glb_Estado, string.Empty, sector,
 								                                      codempre);
 
 				                                      if (eMovimiento != null)
@@ -2562,7 +2562,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 								                                eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra,
 										                                txtOrden.Text,
 										                                contador,
-										                                string.Empty, string.Empty, sector, codempre);
+										                                glb_Estado, string.Empty, sector, codempre);
 								                                SetearValores(eMovimiento);
 							                                }
 							                                else

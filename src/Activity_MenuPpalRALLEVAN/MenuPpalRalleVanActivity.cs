@@ -1092,6 +1092,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                     // is now.
                     EntidadCronograma ecronograma = fgral.GetCronogramaPorMuestra(muestra);
                     ws_importacion.GetInformeRelevamientoAsync(ecronograma.Muestra, ecronograma.Campania);
+                    ws_importacion.GetInformeRelevamientoCompleted -= ws_importacion_GetInformeRelevamientoCompleted;
                     ws_importacion.GetInformeRelevamientoCompleted += ws_importacion_GetInformeRelevamientoCompleted;
 
                 }
@@ -1713,10 +1714,11 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                     if(fgral.GetFuncionesXPerfilFuncion(fgral.MenuReleva1()).Descripcion == fgral.MenuReleva1() && fgral.GetFuncionesXPerfilFuncion(fgral.MenuReleva2()).Descripcion == fgral.MenuReleva2())
                     {
                         ecronograma = fgral.GetCronogramaPorMuestra(muestra);
-                        // This is the upload at the end of the first check: first check finished
-                        // or closed, second only started. The schedule returns to the
-                        // EstadoReleva1 state and only the first check is closed.
-                        if((ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaFinalizado() || ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaCerrado()) && ecronograma.EstadoSegundoRelevamiento == fgral.EstadoRelevaIniciado())
+                        // This is the upload at the end of the first check: first check finished,
+                        // or closed with the second only started (as GetListaMobileExportacion
+                        // sends it). The schedule returns to the EstadoReleva1 state and only the
+                        // first check is closed.
+                        if(ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaFinalizado() || (ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaCerrado() && ecronograma.EstadoSegundoRelevamiento == fgral.EstadoRelevaIniciado()))
                         {
                             fgral.SetEstadoCronograma(fgral.EstadoReleva1(), muestra);
                             fgral.SetEstadoCierreControl(fgral.EstadoCierreyControlFinalizado(), muestra);

@@ -128,12 +128,12 @@ namespace Host
                     var popup = HostHooks.Popup;
                     if (popup != null)
                     {
-                        var pi = popup.Items.FirstOrDefault(i => i.Visible && Same(i.Title, rest));
+                        var pi = popup.Items.FirstOrDefault(i => i.Visible && Names(i, rest));
                         if (pi == null) return "no item \"" + rest + "\" in the popup menu";
                         popup.Choose(pi);
                         return null;
                     }
-                    var item = top?.OptionsMenu?.Items.FirstOrDefault(i => i.Visible && Same(i.Title, rest));
+                    var item = top?.OptionsMenu?.Items.FirstOrDefault(i => i.Visible && Names(i, rest));
                     if (item == null) return "no item \"" + rest + "\" in the menu";
                     top.OnOptionsItemSelected(item);
                     return null;
@@ -173,6 +173,9 @@ namespace Host
                     return "unknown command: " + verb;
             }
         }
+
+        // A menu item is named by its title or its id name.
+        static bool Names(Android.Views.MenuItem i, string name) { return Same(i.Title, name) || Layouts.IdName(i.ItemId) == name; }
 
         static string Arg(string[] args, int i) { return i < args.Length ? args[i] : ""; }
         static bool Same(string a, string b) { return string.Equals((a ?? "").Trim(), b.Trim(), StringComparison.OrdinalIgnoreCase); }
@@ -309,6 +312,7 @@ namespace Host
             var s = "";
             if (v is CompoundButton c) s += c.Checked ? " [x]" : " [ ]";
             if (v is TextView t && !string.IsNullOrEmpty(t.Text)) s += " \"" + t.Text + "\"";
+            if (v is ImageView i && i.Bitmap != null) s += " [picture " + i.Bitmap.Width + "x" + i.Bitmap.Height + "]";
             if (!v.Enabled) s += " (disabled)";
             return s;
         }

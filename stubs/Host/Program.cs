@@ -7,15 +7,19 @@ namespace Host
     {
         public static int Main(string[] args)
         {
+            // The app's own Console output is its log (logcat on a device): it goes to stderr, the screen to stdout.
+            var screen = Console.Out;
+            Console.SetOut(Console.Error);
             using (var driver = new Driver())
             {
-                Console.WriteLine(driver.Start());
+                screen.WriteLine(driver.Start());
                 string line;
                 while (true)
                 {
-                    Console.Write("> ");
+                    screen.Write("> ");
+                    screen.Flush();
                     if ((line = Console.ReadLine()) == null || line.Trim() == "quit") break;
-                    Console.WriteLine(driver.Run(line));
+                    screen.WriteLine(driver.Run(line));
                     // The last activity finished: the app has closed.
                     if (driver.Top == null) break;
                 }

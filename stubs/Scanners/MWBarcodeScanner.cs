@@ -47,13 +47,14 @@ namespace MWBarcodeScanner
 
         public Scanner(Context context) { }
 
-        /// <summary>True while a camera scanner is shown (host use).</summary>
-        public static bool IsOpen => open != null;
+        /// <summary>True while a camera scanner is shown (host use). A host restart (HostHooks.Start) forgets
+        /// the registration, so a scanner left open by an earlier run does not count.</summary>
+        public static bool IsOpen => open != null && HostHooks.Scanners.Contains(Deliver);
 
         public void ScanInView(IScanSuccessCallback callback, RectangleF rect)
         {
             this.callback = callback;
-            if (open == null) HostHooks.Scanners.Add(Deliver);
+            if (!HostHooks.Scanners.Contains(Deliver)) HostHooks.Scanners.Add(Deliver);
             open = this;
         }
 
