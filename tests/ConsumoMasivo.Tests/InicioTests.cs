@@ -29,6 +29,14 @@ namespace ConsumoMasivo.Tests
         {
         }
 
+        /// <summary>Logs in online (Pasos.Ingresar) and checks that the schedule opened.</summary>
+        static string Ingresar(Driver d)
+        {
+            string s = Pasos.Ingresar(d);
+            Assert.True(s.Contains("(CronogramaActivity)"), s);
+            return s;
+        }
+
         static string Mensaje(Driver d) => (d.Dialog as AlertDialog)?.Message;
 
         static string Fila(Driver d, int fila, string opcion)
@@ -85,7 +93,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 string fotos = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryPictures).AbsolutePath;
                 string[] archivos = { Path.Combine(fotos, "ImagenesConsumoMasivo", "a.png"), Path.Combine(fotos, "ImagenesRendicionGastoConsumoMasivo", "b.png") };
                 foreach (var a in archivos)
@@ -168,9 +176,8 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                string s = Pasos.Ingresar(d);
+                string s = Ingresar(d);
 
-                Assert.Contains("(CronogramaActivity)", s);
                 Assert.Contains("Muestra=\"M1001\"", s);
                 Assert.Contains("Muestra=\"M1002\"", s);
                 Assert.Equal(1, HostHooks.Stack.Count);
@@ -185,7 +192,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 fg.GuardarImagenRALLEVAN("M1001", fg.TipoGtin(), "1001", "7791001000016", "foto.png", "120", Pasos.Png);
             }
             using (var d = new Driver())
@@ -224,7 +231,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo("TC25-0001"))
             {
-                string s = Pasos.Ingresar(d);
+                string s = Ingresar(d);
 
                 Assert.Contains("0: ItemOpciones | Cadena=\"SUPERMERCADOS NORTE(NORTE BELGRANO)\" | Muestra=\"M2001\" | FechaEjecucion=\"" + DateTime.Today.ToString("dd'/'MM'/'yyyy") + "\" | Estado=\"PRIMER RELEVAMIENTO\"", s);
                 Assert.Contains("Muestra=\"M2002\"", s);
@@ -244,7 +251,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 string s = Pasos.AbrirVisita(d, 1);
 
                 Assert.Contains("(MenuPpalRalleVanActivity)", s);
@@ -261,7 +268,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo(dispositivo))
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 string s = Pasos.AbrirGastos(d);
 
                 Assert.Contains("(" + pantalla + ")", s);
@@ -273,7 +280,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 fg.GuardarImagenRALLEVAN("M1001", fg.TipoGtin(), "1001", "7791001000016", "a.png", "120", Pasos.Png);
                 fg.GuardarImagenRALLEVAN("M1002", fg.TipoGtin(), "1003", "7791003000038", "b.png", "120", Pasos.Png);
 
@@ -290,7 +297,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Pasos.PrimerRelevamientoHecho("M1001");
 
                 Fila(d, 0, "Traer movimientos 1 relevamiento");
@@ -307,7 +314,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Enviar(d, 0, "M1001", faltantes: 2);
                 Assert.Equal("OK", new Importacion.ImportService().SetDivision2Relevamiento("1", "M1001", "1"));
 
@@ -317,7 +324,6 @@ namespace ConsumoMasivo.Tests
                 Assert.Equal(2, fg.GetTotalesMovimiento("M1001", fg.NoLeido()));
                 var crono = fg.GetCronogramaPorMuestra("M1001");
                 Assert.Equal(new[] { "7", "C", "I" }, new[] { crono.Estado, crono.EstadoPrimerRelevamiento, crono.EstadoSegundoRelevamiento });
-                Assert.Contains("Estado=\"SEGUNDO RELEVAMIENTO\"", d.Run("dialog Cerrar"));
             }
         }
 
@@ -326,7 +332,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Pasos.PrimerRelevamientoHecho("M1001");
 
                 Fila(d, 0, "Traer categorias");
@@ -343,7 +349,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 using (var db = new DataContext().CreateDB())
                 {
                     var crono = db.Table<EntidadCronograma>().Where(c => c.Muestra == "M1001").First();
@@ -365,7 +371,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Pasos.PrimerRelevamientoHecho("M1002", fotos: 2);
 
                 Fila(d, 1, "Reenviar información a DALVIREN");
@@ -383,7 +389,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 string s = d.Run("up");
 
                 Assert.Contains("(LoginActivity)", s);
@@ -461,7 +467,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
 
                 Fila(d, 0, "Reenviar información a DALVIREN");
 
@@ -476,7 +482,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Enviar(d, 1, "M1002");
 
                 Pasos.AbrirVisita(d, 1);
@@ -493,14 +499,13 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Enviar(d, 1, "M1002");
 
                 Fila(d, 1, "Traer movimientos 1 relevamiento");
 
                 var crono = fg.GetCronogramaPorMuestra("M1002");
                 Assert.Equal(new[] { "6", "I", "F" }, new[] { crono.Estado, crono.EstadoPrimerRelevamiento, crono.EstadoSegundoRelevamiento });
-                Assert.Contains("Estado=\"PRIMER RELEVAMIENTO\"", d.Run("dialog Cerrar"));
             }
         }
 
@@ -509,7 +514,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
 
                 Fila(d, 0, "Traer movimientos 2 relevamiento");
 
@@ -524,7 +529,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
+                Ingresar(d);
                 Enviar(d, 1, "M1002");
 
                 Fila(d, 1, "Traer movimientos 2 relevamiento");

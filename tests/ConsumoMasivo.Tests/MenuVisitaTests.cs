@@ -14,9 +14,9 @@ namespace ConsumoMasivo.Tests
     /// replacement: log in, open a visit, press its buttons. Seed: relevador1 (CELULAR-0001, group
     /// 10 with relevador3) has M1001 (8 movements, 3 category fronts, 2 surveys) and M1002;
     /// relevador2 (TC25-0001, alone in group 20) has M2001 (6 movements) and M2002. The
-    /// replacement keeps what is uploaded for the whole class: every test that needs an upload
-    /// makes its own (the last one counts), and no test here uploads M1002 before the one that
-    /// needs it never uploaded.
+    /// replacement keeps what is uploaded and split for the whole class: every test that needs an
+    /// upload makes its own (the last one counts) and splits all its missing items again; M1002 is
+    /// split by no test, and M2002 is uploaded by none (the refusal test needs it so).
     /// </summary>
     public class MenuVisitaTests : IClassFixture<Servidor>
     {

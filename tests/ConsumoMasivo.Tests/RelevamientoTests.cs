@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using com.dalviren.consumomasivo.Entidades;
 using com.dalviren.consumomasivo.Funciones_Genericas;
-using Host;
 using Xunit;
 using Importacion = com.dalviren.consumomasivo.ImportService;
 
