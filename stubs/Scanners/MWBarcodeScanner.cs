@@ -15,8 +15,9 @@ namespace MWBarcodeScanner
             MWB_CODE_MASK_QR = 9, MWB_CODE_MASK_CODABAR = 10, MWB_CODE_MASK_RSS = 11, MWB_CODE_MASK_MAXICODE = 12,
             MWB_CODE_MASK_POSTAL = 13, MWB_CODE_MASK_MSI = 14, MWB_CODE_MASK_11 = 15, MWB_SCANDIRECTION_VERTICAL = 16;
 
-        // 0 = registration OK; the decoder settings have no effect on codes typed at the host.
-        public static int MWB_registerSDK(string key, Context context) { return 0; }
+        // The SDK's licence registration: the stand-in has no licence server and always refuses
+        // (-1 = invalid key). The decoder settings have no effect on codes typed at the host.
+        public static int MWB_registerSDK(string key, Context context) { return -1; }
         public static int MWB_setActiveCodes(int codeMask) { return 0; }
         public static int MWB_setDirection(int direction) { return 0; }
         public static int MWB_setMinLength(int codeMask, int minLength) { return 0; }
