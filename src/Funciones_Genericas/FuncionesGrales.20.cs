@@ -19,7 +19,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var con = contexto.CreateDB();
             try
             {
-                return con.ExecuteScalar<int>("select count(*) from sqlite_master where type = 'table' and name = ?", tabla) > 0;
+                return con.GetTableInfo(tabla).Count > 0;
             }
             catch (Exception)
             {
@@ -579,173 +579,93 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         }
 
         /// <summary>
+        /// Loads one FMGGOSA table: creates it, even for an empty list, and inserts one row per
+        /// downloaded item. "OK", or "Error" on failure.
+        /// </summary>
+        private string CargarTablaFMGGOSA<TDescarga, TEntidad>(List<TDescarga> lista, Func<TDescarga, TEntidad> convertir) where TEntidad : new()
+        {
+            var con = contexto.CreateDB();
+            try
+            {
+                con.CreateTable<TEntidad>();
+
+                foreach (var item in lista)
+                {
+                    con.Insert(convertir(item));
+                }
+
+                return "OK";
+            }
+            catch
+            {
+                return "Error";
+            }
+            finally
+            {
+                con.Close();
+                con.Dispose();
+                GC.Collect();
+            }
+        }
+
+        /// <summary>
         /// Minimum quantities per EAN, campaign, chain and store; RelacionarMovimientos_Cuas_Frente_Prec
         /// puts them on the movements.
         /// </summary>
         public string CargarCuasifaltantesFMGGOSA(List<Mob_Cuasifaltante> cuasifaltantes)
         {
-            var con = contexto.CreateDB();
-            try
+            return CargarTablaFMGGOSA(cuasifaltantes, item => new EntidadCuasifaltante
             {
-                con.CreateTable<EntidadCuasifaltante>();
-
-                foreach (var item in cuasifaltantes)
-                {
-                    EntidadCuasifaltante oIte = new EntidadCuasifaltante
-                    {
-                        CODIGOEAN = item.CODIGOEAN,
-                        CANTMINIMA = Convert.ToInt32(item.CANTMINIMA),
-                        IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
-                        IDCADENA = Convert.ToString(item.IDCADENA),
-                        IDLOCAL = Convert.ToInt32(item.IDLOCAL)
-                    };
-                    con.Insert(oIte);
-                }
-
-                return "OK";
-            }
-            catch
-            {
-                return "Error";
-            }
-            finally
-            {
-                con.Close();
-                con.Dispose();
-                GC.Collect();
-            }
+                CODIGOEAN = item.CODIGOEAN,
+                CANTMINIMA = Convert.ToInt32(item.CANTMINIMA),
+                IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
+                IDCADENA = Convert.ToString(item.IDCADENA),
+                IDLOCAL = Convert.ToInt32(item.IDLOCAL)
+            });
         }
 
         public string CargarPreciosFMGGOSA(List<Mob_Precio> precios)
         {
-            var con = contexto.CreateDB();
-            try
+            return CargarTablaFMGGOSA(precios, item => new EntidadPrecio
             {
-                con.CreateTable<EntidadPrecio>();
-
-                foreach (var item in precios)
-                {
-                    EntidadPrecio oIte = new EntidadPrecio
-                    {
-                        CODIGOEAN = item.CODIGOEAN,
-                        IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
-                        IDCADENA = Convert.ToString(item.IDCADENA),
-                        IDLOCAL = Convert.ToInt32(item.IDLOCAL)
-                    };
-                    con.Insert(oIte);
-                }
-
-                return "OK";
-            }
-            catch
-            {
-                return "Error";
-            }
-            finally
-            {
-                con.Close();
-                con.Dispose();
-                GC.Collect();
-            }
+                CODIGOEAN = item.CODIGOEAN,
+                IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
+                IDCADENA = Convert.ToString(item.IDCADENA),
+                IDLOCAL = Convert.ToInt32(item.IDLOCAL)
+            });
         }
 
         public string CargarFrenteProductoFMGGOSA(List<Mob_Frente> frentes)
         {
-            var con = contexto.CreateDB();
-            try
+            return CargarTablaFMGGOSA(frentes, item => new EntidadFrenteProducto
             {
-                con.CreateTable<EntidadFrenteProducto>();
-
-                foreach (var item in frentes)
-                {
-                    EntidadFrenteProducto oIte = new EntidadFrenteProducto
-                    {
-                        CODIGOEAN = item.CODIGOEAN,
-                        IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
-                        IDCADENA = Convert.ToString(item.IDCADENA),
-                        IDLOCAL = Convert.ToInt32(item.IDLOCAL)
-                    };
-                    con.Insert(oIte);
-                }
-
-                return "OK";
-            }
-            catch
-            {
-                return "Error";
-            }
-            finally
-            {
-                con.Close();
-                con.Dispose();
-                GC.Collect();
-            }
+                CODIGOEAN = item.CODIGOEAN,
+                IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
+                IDCADENA = Convert.ToString(item.IDCADENA),
+                IDLOCAL = Convert.ToInt32(item.IDLOCAL)
+            });
         }
 
         public string CargarVencimientosFMGGOSA(List<Mob_Vencimiento> vencimientos)
         {
-            var con = contexto.CreateDB();
-            try
+            return CargarTablaFMGGOSA(vencimientos, item => new EntidadVencimiento
             {
-                con.CreateTable<EntidadVencimiento>();
-
-                foreach (var item in vencimientos)
-                {
-                    EntidadVencimiento oIte = new EntidadVencimiento
-                    {
-                        CODIGOEAN = item.CODIGOEAN,
-                        IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
-                        IDCADENA = Convert.ToString(item.IDCADENA),
-                        IDLOCAL = Convert.ToInt32(item.IDLOCAL)
-                    };
-                    con.Insert(oIte);
-                }
-
-                return "OK";
-            }
-            catch
-            {
-                return "Error";
-            }
-            finally
-            {
-                con.Close();
-                con.Dispose();
-                GC.Collect();
-            }
+                CODIGOEAN = item.CODIGOEAN,
+                IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
+                IDCADENA = Convert.ToString(item.IDCADENA),
+                IDLOCAL = Convert.ToInt32(item.IDLOCAL)
+            });
         }
 
         public string CargarLotesFMGGOSA(List<Mob_Lote> lotes)
         {
-            var con = contexto.CreateDB();
-            try
+            return CargarTablaFMGGOSA(lotes, item => new EntidadLote
             {
-                con.CreateTable<EntidadLote>();
-
-                foreach (var item in lotes)
-                {
-                    EntidadLote oIte = new EntidadLote
-                    {
-                        CODIGOEAN = item.CODIGOEAN,
-                        IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
-                        IDCADENA = Convert.ToString(item.IDCADENA),
-                        IDLOCAL = Convert.ToInt32(item.IDLOCAL)
-                    };
-                    con.Insert(oIte);
-                }
-
-                return "OK";
-            }
-            catch
-            {
-                return "Error";
-            }
-            finally
-            {
-                con.Close();
-                con.Dispose();
-                GC.Collect();
-            }
+                CODIGOEAN = item.CODIGOEAN,
+                IDCAMPAÑA = Convert.ToString(item.IDCAMPAÑA),
+                IDCADENA = Convert.ToString(item.IDCADENA),
+                IDLOCAL = Convert.ToInt32(item.IDLOCAL)
+            });
         }
 
         /// <summary>
