@@ -1,14 +1,15 @@
 #!/usr/bin/env bash
 # Runs the app on this machine: builds what changed, starts the backend's stand-in (stubs/WebServices) on a free
 # loopback port, points the app at it and runs the app in the text host under Mono.
-# Usage: ./start.sh [CELULAR|TC25]   (the device kind: which device id the app reports)
+# Usage: ./start.sh [CELULAR|TC25|TABLET]   (the device kind: which device id the app reports)
 set -euo pipefail
 cd "$(dirname "$0")"
 
 case "${1:-CELULAR}" in
   CELULAR|celular) device=CELULAR-0001 ;;
   TC25|tc25) device=TC25-0001 ;;
-  *) echo "usage: $0 [CELULAR|TC25]" >&2; exit 2 ;;
+  TABLET|tablet) device=TABLET-0001 ;;
+  *) echo "usage: $0 [CELULAR|TC25|TABLET]" >&2; exit 2 ;;
 esac
 
 case "$(uname -m)" in

@@ -1,42 +1,26 @@
+using System;
 using Android.Graphics;
 
 namespace com.dalviren.consumomasivo.Activity_CapturaFoto
 {
     /// <summary>
-    /// Loads a photo from disk already reduced close to the size it is shown at.
+    /// The photo just taken, loaded for the preview of the photo screen.
     /// </summary>
     public static class BitmapHelpers
     {
         /// <summary>
-        /// Reads only the image bounds first, works out how many times to shrink the image
-        /// (InSampleSize) to fit width x height, then decodes the file with that sample size.
-        /// Returns null when the file cannot be decoded.
+        /// Decodes the picture at fileName, keeping one pixel in every "paso" so that it is not
+        /// larger than width x height needs; null when the file is not a picture.
         /// </summary>
         public static Bitmap LoadAndResizeBitmap(string fileName, int width, int height)
         {
-            // First we get the dimensions of the file on disk
-            BitmapFactory.Options options = new BitmapFactory.Options { InJustDecodeBounds = true };
-            BitmapFactory.DecodeFile(fileName, options);
+            BitmapFactory.Options opciones = new BitmapFactory.Options { InJustDecodeBounds = true };
+            BitmapFactory.DecodeFile(fileName, opciones);
 
-            // Next we calculate the ratio that we need to resize the image by
-            // in order to fit the requested dimensions.
-            int outHeight = options.OutHeight;
-            int outWidth = options.OutWidth;
-            int inSampleSize = 1;
-
-            if (outHeight > height || outWidth > width)
-            {
-                inSampleSize = outWidth > outHeight
-                                   ? outHeight / height
-                                   : outWidth / width;
-            }
-
-            // Now we will load the image and have BitmapFactory resize it for us.
-            options.InSampleSize = inSampleSize;
-            options.InJustDecodeBounds = false;
-            Bitmap resizedBitmap = BitmapFactory.DecodeFile(fileName, options);
-
-            return resizedBitmap;
+            int paso = Math.Min(opciones.OutWidth / Math.Max(width, 1), opciones.OutHeight / Math.Max(height, 1));
+            opciones.InSampleSize = Math.Max(paso, 1);
+            opciones.InJustDecodeBounds = false;
+            return BitmapFactory.DecodeFile(fileName, opciones);
         }
     }
 }

@@ -66,7 +66,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                 tipo = Tipo;
                 perfil = Perfil;
                 List<EntidadCronograma> lst = fgral.Get_Detalle_Cronograma(idUser);
-                if (lst != null)
+                if (lst.Count > 0)
                 {
                     string campania = lst[0].Campania.ToString();
                     IList<EntidadFuncionesAsignadas> rendicionMenu = fgral.GetFunciones(perfil,campania).Where(o => o.Descripcion.ToUpper().Trim() == fgral.ItemRENDICIONGASTOS().ToString()).ToList();
@@ -562,6 +562,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                             com.dalviren.consumomasivo.ExportService.ListaMobileExportacion listaMovilExp = new com.dalviren.consumomasivo.ExportService.ListaMobileExportacion();
                             listaMovilExp = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(this.usuario), cantidadEncuestas);
                             ws_exportacion.PutExportacionMobileAsync(listaMovilExp);
+                            ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
                             ws_exportacion.PutExportacionMobileCompleted += ws_exportacion_PutExportacionMobileCompleted;
                         }
                         else
@@ -581,6 +582,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                             com.dalviren.consumomasivo.ExportService.ListaMobileExportacion listaMovilExp = new com.dalviren.consumomasivo.ExportService.ListaMobileExportacion();
                             listaMovilExp = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(this.usuario), cantidadEncuestas);
                             ws_exportacion.PutExportacionMobileAsync(listaMovilExp);
+                            ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
                             ws_exportacion.PutExportacionMobileCompleted += ws_exportacion_PutExportacionMobileCompleted;
                         }
                         else
@@ -641,15 +643,16 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                         fgral.SetEstadoRelevamiento(fgral.EstadoRelevaCerrado(), muestra, fgral.PrimerRelevamiento());
                     }
                     // With both surveys on the profile, an upload made after the first survey is
-                    // finished or closed while the second has just started counts as the close of
-                    // the first survey, and the visit goes back to the first-survey state; any
-                    // other combination closes the second survey and moves the visit to DALVIREN.
+                    // finished, or closed while the second has just started, counts as the close of
+                    // the first survey (as GetListaMobileExportacion sends it), and the visit goes
+                    // back to the first-survey state; any other combination closes the second
+                    // survey and moves the visit to DALVIREN.
                     if (fgral.GetFuncionesXPerfilFuncion(fgral.MenuReleva1()).Descripcion == fgral.MenuReleva1() && fgral.GetFuncionesXPerfilFuncion(fgral.MenuReleva2()).Descripcion == fgral.MenuReleva2())
                     {
                         cronoabuscar = fgral.GetCronogramaPorMuestra(muestra);
 
-                        if ((cronoabuscar.EstadoPrimerRelevamiento == fgral.EstadoRelevaFinalizado() || cronoabuscar.EstadoPrimerRelevamiento == fgral.EstadoRelevaCerrado()) 
-                            && cronoabuscar.EstadoSegundoRelevamiento == fgral.EstadoRelevaIniciado())
+                        if (cronoabuscar.EstadoPrimerRelevamiento == fgral.EstadoRelevaFinalizado() || (cronoabuscar.EstadoPrimerRelevamiento == fgral.EstadoRelevaCerrado() 
+                            && cronoabuscar.EstadoSegundoRelevamiento == fgral.EstadoRelevaIniciado()))
                         {
                             fgral.SetEstadoCronograma(fgral.EstadoReleva1(), muestra);
                             fgral.SetEstadoCierreControl(fgral.EstadoCierreyControlFinalizado(), muestra);

@@ -3114,7 +3114,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
             contador = fGrales.GetTotalesMovimientoxEstado(muestra, estado, busqueda, string.Empty, string.Empty);
 
-            EntidadMovimientos movimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, glb_Estado, busqueda, string.Empty, string.Empty);
+            EntidadMovimientos movimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra, txtOrden.Text, contador, glb_Estado, busqueda, sector, codempre);
 
             SetearValores(movimiento);
         }

@@ -117,9 +117,11 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 //CAMBIO CODIGO
                 if (itemListadoSurtido == ItemCambioCodigo())
                 {
-                    // The code change list is the read items whose CambioCodigo holds a value. An
-                    // item counts as changed when that value is neither null nor empty.
+                    // The code change list is the read and quasi-missing items whose CambioCodigo
+                    // holds a value, as in the forward lookup. An item counts as changed when that
+                    // value is neither null nor empty.
                     var cCodigo = Leido();
+                    var cCuasifaltante = Cuasifaltante();
                     // busqueda applies only when neither sector nor codempre is set. With either
                     // filter set, the description text is not used.
                     if (sector == string.Empty && codempre == string.Empty)
@@ -128,7 +130,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         {
                             // Both the null check and the empty check are needed, because a
                             // missing value can be stored either way.
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != ""))
+                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != ""))
                             .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
@@ -146,7 +148,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         {
                             // Description matching is by substring. Whether it ignores case
                             // depends on how the query is translated.
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Descripcion.Contains(busqueda))
+                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Descripcion.Contains(busqueda))
                             .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
@@ -164,7 +166,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     else if (sector != string.Empty)
                     {
                         // The sector branch does not apply busqueda.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Sector.Contains(sector))
+                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
@@ -182,7 +184,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         // This is an exact match on the company code. It is kept the same way
                         // across every list in this method.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == cCodigo && (z.CambioCodigo != null && z.CambioCodigo != "") && z.CodEmpre == codempre)
+                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
                         aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)

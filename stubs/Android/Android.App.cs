@@ -32,7 +32,7 @@ namespace Android
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
+    public enum Result { Canceled = 0, Ok = -1 }
     public enum ProgressDialogStyle { Spinner = 0 }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -46,10 +46,9 @@ namespace Android.App
 
     public class ActionBar : Java.Lang.Object
     {
-        public bool HomeAsUp { get; private set; }
         public void SetDisplayShowHomeEnabled(bool value) { }
         public void SetDisplayShowTitleEnabled(bool value) { }
-        public void SetDisplayHomeAsUpEnabled(bool value) { HomeAsUp = value; }
+        public void SetDisplayHomeAsUpEnabled(bool value) { }
         public void SetBackgroundDrawable(Drawable d) { }
     }
 
@@ -66,7 +65,6 @@ namespace Android.App
         internal Activity resultTo;
         internal int requestCode = -1;
         internal Result resultCode = Result.Canceled;
-        internal Intent resultData;
         internal readonly List<Tuple<int, Result, Intent>> pendingResults = new List<Tuple<int, Result, Intent>>();
         View content;
         readonly ActionBar actionBar = new ActionBar();
@@ -79,7 +77,6 @@ namespace Android.App
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
         public MenuInflater MenuInflater => new MenuInflater(this);
         public ScreenOrientation RequestedOrientation { get; set; }
-        public bool IsFinishing => finishing;
         /// <summary>The root of the content view (host use).</summary>
         public View ContentView => content;
 
@@ -89,8 +86,6 @@ namespace Android.App
 
         public void Finish() { finishing = true; HostHooks.Finishing(); }
         public void FinishAffinity() { foreach (var a in HostHooks.Stack) a.finishing = true; finishing = true; HostHooks.Finishing(); }
-        public void SetResult(Result code) { resultCode = code; }
-        public void SetResult(Result code, Intent data) { resultCode = code; resultData = data; }
         public void RunOnUiThread(Action action) { HostHooks.Post(action); }
         public void StartActivityForResult(Intent intent, int requestCode) { HostHooks.StartActivity(this, intent, requestCode); }
 

@@ -61,7 +61,7 @@ namespace Android.Content
 namespace Android.Content.PM
 {
     public enum PackageInfoFlags { MatchDefaultOnly = 65536 }
-    public enum Permission { Denied = -1, Granted = 0 }
+    public enum Permission { Granted = 0 }
     public enum ScreenOrientation { Landscape = 0, Portrait = 1, Nosensor = 5 }
 
     public class ResolveInfo : Java.Lang.Object { }

@@ -124,8 +124,7 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object
     {
-        public Color? ColorFilter { get; private set; }
-        public void SetColorFilter(Color color, PorterDuff.Mode mode) { ColorFilter = color; }
+        public void SetColorFilter(Color color, PorterDuff.Mode mode) { }
     }
 
     public class ColorDrawable : Drawable

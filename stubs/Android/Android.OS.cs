@@ -15,7 +15,7 @@ namespace Android.OS
 
     public class Bundle : Java.Lang.Object { }
 
-    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
+    public enum BuildVersionCodes { P = 28 }
 
     public class Build : Java.Lang.Object
     {
@@ -145,7 +145,6 @@ namespace Android.Util
     {
         public float Density { get; internal set; } = 2f;
         public int HeightPixels { get; internal set; } = 1280;
-        public int WidthPixels { get; internal set; } = 720;
     }
 }
 

@@ -25,8 +25,7 @@ namespace Android.Views
         // Laid out on the 720x1280 screen: a fixed measured height stands for the real one.
         public int Height => 600;
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
-        public Color? BackgroundColor { get; private set; }
-        public void SetBackgroundColor(Color color) { BackgroundColor = color; }
+        public void SetBackgroundColor(Color color) { }
 
         public event EventHandler Click;
         /// <summary>A tap, as the user does it.</summary>

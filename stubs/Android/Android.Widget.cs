@@ -12,7 +12,7 @@ namespace Android.Widget
 {
     public interface IListAdapter { }
     public interface ISpinnerAdapter { }
-    public enum ToastLength { Short = 0, Long = 1 }
+    public enum ToastLength { Short = 0 }
 
     public class TextView : View
     {
@@ -23,7 +23,7 @@ namespace Android.Widget
         public void SetText(string text, BufferType type) { Text = text; }
         public void SetTextColor(Color color) { TextColor = color; }
 
-        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+        public enum BufferType { Normal = 0, Editable = 2 }
     }
 
     public class EditText : TextView
@@ -43,8 +43,6 @@ namespace Android.Widget
 
         public class CheckedChangeEventArgs : EventArgs
         {
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; }
         }
     }
 
@@ -234,8 +232,7 @@ namespace Android.Widget
     {
         internal readonly Context context;
         readonly Android.Views.Menu menu = new Android.Views.Menu();
-        public PopupMenu(Context context, View anchor) { this.context = context; Anchor = anchor; }
-        public View Anchor { get; }
+        public PopupMenu(Context context, View anchor) { this.context = context; }
         public IMenu Menu => menu;
         public IList<Android.Views.MenuItem> Items => menu.Items;
         public void Inflate(int menuRes) { Layouts.InflateMenu(menuRes, menu); }
@@ -261,7 +258,6 @@ namespace Android.Widget
         {
             public MenuItemClickEventArgs(IMenuItem item) { Item = item; }
             public IMenuItem Item { get; }
-            public bool Handled { get; set; } = true;
         }
 
         public class DismissEventArgs : EventArgs { }

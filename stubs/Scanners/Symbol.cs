@@ -84,7 +84,6 @@ namespace Symbol.XamarinEMDK.Barcode
         {
             ScannerStates() { }
             public static ScannerStates Idle { get; } = new ScannerStates();
-            public static ScannerStates Scanning { get; } = new ScannerStates();
         }
     }
 

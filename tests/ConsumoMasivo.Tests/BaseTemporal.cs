@@ -8,8 +8,9 @@ using Xunit;
 namespace ConsumoMasivo.Tests
 {
     /// <summary>
-    /// The app keeps its database in SpecialFolder.Personal ($HOME), which ConsumoMasivo.runsettings
-    /// points at a temporary folder (Mono reads HOME only when it starts).
+    /// The app keeps its database in SpecialFolder.Personal ($HOME), which test.sh points at a
+    /// temporary folder of the run, with the data folder (CONSUMOMASIVO_DATA) inside it (Mono reads
+    /// HOME only when it starts).
     /// </summary>
     public static class BaseTemporal
     {
@@ -21,7 +22,7 @@ namespace ConsumoMasivo.Tests
             string carpeta = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             if (!carpeta.StartsWith(Path.GetTempPath().TrimEnd('/')))
             {
-                throw new InvalidOperationException("HOME (" + carpeta + ") is not a temporary folder: run the tests with ConsumoMasivo.runsettings.");
+                throw new InvalidOperationException("HOME (" + carpeta + ") is not a temporary folder: run the tests with test.sh.");
             }
             Directory.CreateDirectory(carpeta);
             File.Delete(Path.Combine(carpeta, "DbConsumoMasivo.db3"));

@@ -148,7 +148,7 @@ namespace ConsumoMasivo.Tests
                 d.Run("type " + nombre + " Ana Lopez");
                 d.Run("type " + posicion + " Encargada");
                 d.Run("type " + telefono + " 1144445555");
-                d.Run("type " + email + " ana.lopez@norte.com.ar");
+                d.Run("type " + email + " ana.lopez@norte.example");
                 s = d.Run("tap " + enviar);
                 Assert.Contains("-- dialog \"Informe de Relevamiento.\" --", s);
                 Assert.Contains("\"Maestro: " + muestra + "\"", s);
@@ -219,7 +219,7 @@ namespace ConsumoMasivo.Tests
                 d.Run("dialog OK");
                 d.Run("type txtNombApell Ana Lopez");
                 d.Run("type txtPosicion Encargada");
-                d.Run("type txtEmail ana.lopez@norte.com.ar");
+                d.Run("type txtEmail ana.lopez@norte.example");
 
                 string s = d.Run("tap btnEnviarInforme");
                 Assert.Contains("Debe ingresar todos los campos para el envio del informe (Nombre y Apellido - Teléfono - Email - Posición).", s);
@@ -269,7 +269,7 @@ namespace ConsumoMasivo.Tests
                 d.Run("type txtNombApell Ana Lopez");
                 d.Run("type txtPosicion Encargada");
                 d.Run("type txtTelefono 1144445555");
-                d.Run("type txtEmail ana.lopez@norte.com.ar");
+                d.Run("type txtEmail ana.lopez@norte.example");
 
                 string s = d.Run("tap btnEnviarInforme");
 

@@ -57,7 +57,7 @@ namespace ConsumoMasivo.Tests
         }
 
         /// <summary>
-        /// L2, L3 and L5 as the issue asks: the second store of the list (not the first) gets two
+        /// L2, L3 and L5 together: the second store of the list (not the first) gets two
         /// tickets and a note and is sent. The final message comes only once the replacement got
         /// the report and both tickets ("Finalizar"); a new device then receives the store as sent.
         /// </summary>

@@ -54,6 +54,14 @@ namespace ConsumoMasivo.Tests
             return d.Run("dialog Cerrar");
         }
 
+        /// <summary>The visit sent whole: its first check (Enviar), then sent again with no second check, which closes it.</summary>
+        static string EnviarCerrada(Driver d, int fila, string muestra, int faltantes = 0)
+        {
+            Enviar(d, fila, muestra, faltantes: faltantes);
+            Fila(d, fila, "Reenviar información a DALVIREN");
+            return d.Run("dialog Cerrar");
+        }
+
         // ---- Launcher ------------------------------------------------------------------------
 
         [Theory]
@@ -315,7 +323,7 @@ namespace ConsumoMasivo.Tests
             using (var d = Pasos.Nuevo())
             {
                 Ingresar(d);
-                Enviar(d, 0, "M1001", faltantes: 2);
+                EnviarCerrada(d, 0, "M1001", faltantes: 2);
                 Assert.Equal("OK", new Importacion.ImportService().SetDivision2Relevamiento("1", "M1001", "1"));
 
                 Fila(d, 0, "Traer movimientos 2 relevamiento");
@@ -365,7 +373,10 @@ namespace ConsumoMasivo.Tests
             }
         }
 
-        /// <summary>Two photos: the finish notice comes once, when the server has both ("Finalizar").</summary>
+        /// <summary>
+        /// Two photos: the finish notice comes once, when the server has both ("Finalizar"). The
+        /// profile has both checks, so the visit stays in the first-check state with the second to do.
+        /// </summary>
         [Fact]
         public void C9_Reenviar_SubeLaVisitaYSusFotos_ConUnSoloAvisoFinal()
         {
@@ -378,9 +389,67 @@ namespace ConsumoMasivo.Tests
 
                 Assert.Single(HostHooks.Dialogs.OfType<AlertDialog>(), x => x.Message == Exportado);
                 string s = d.Run("dialog Cerrar");
-                Assert.Contains("Muestra=\"M1002\" | FechaEjecucion=\"" + DateTime.Today.ToString("dd'/'MM'/'yyyy") + "\" | Estado=\"ENVIADO\"", s);
+                Assert.Contains("Muestra=\"M1002\" | FechaEjecucion=\"" + DateTime.Today.ToString("dd'/'MM'/'yyyy") + "\" | Estado=\"PRIMER RELEVAMIENTO\"", s);
                 Assert.Null(d.Dialog);
                 Assert.Equal("6", new Importacion.ImportService().GetInformeRelevamiento("M1002", "120").CantidadMediciones.ToString());
+                EntidadCronograma crono = fg.GetCronogramaPorMuestra("M1002");
+                Assert.Equal(fg.EstadoRelevaCerrado(), crono.EstadoPrimerRelevamiento);
+                Assert.NotEqual(fg.EstadoRelevaCerrado(), crono.EstadoSegundoRelevamiento);
+            }
+        }
+
+        /// <summary>The finish notice closed with Back: sent again from the same schedule, it comes once.</summary>
+        [Fact]
+        public void C9_ReenviarDosVecesDesdeElMismoCronograma_UnSoloAviso()
+        {
+            using (var d = Pasos.Nuevo())
+            {
+                Ingresar(d);
+                Pasos.PrimerRelevamientoHecho("M1002", fotos: 1);
+                Fila(d, 1, "Reenviar información a DALVIREN");
+                d.Run("back");
+
+                Fila(d, 1, "Reenviar información a DALVIREN");
+
+                Assert.Single(HostHooks.Dialogs.OfType<AlertDialog>(), x => x.Message == Exportado);
+            }
+        }
+
+        /// <summary>
+        /// No visits stored for the user (relevador1's schedule emptied), who logs in again on the
+        /// device: the schedule gives its notice.
+        /// </summary>
+        [Fact]
+        public void C1_SinVisitas_AvisaQueNoHayTareas()
+        {
+            using (var d = Pasos.Nuevo())
+            {
+                Ingresar(d);
+                d.Run("up");
+                using (var db = new DataContext().CreateDB())
+                    db.DeleteAll<EntidadCronograma>();
+
+                d.Run("type username relevador1");
+                d.Run("type password 1234");
+                d.Run("tap loginButton");
+                Assert.Equal("No hay tareas asignadas, Avise a Sistemas.", Mensaje(d));
+            }
+        }
+
+        /// <summary>Online, a user with no visits (relevador4, on the tablet any user may use) is refused and nothing is kept.</summary>
+        [Fact]
+        public void Ingreso_UsuarioSinVisitas_ElIngresoLoRechaza()
+        {
+            using (var d = Pasos.Nuevo("TABLET-0001"))
+            {
+                d.Start();
+                d.Run("tap btnIniciarZalvitia");
+                d.Run("type username relevador4");
+                d.Run("type password 1234");
+                d.Run("tap loginButton");
+
+                Assert.Equal("No hay cronogramas disponibles para el usuario logueado, avise a sistemas.", Mensaje(d));
+                Assert.False(fg.ExisteTabla("EntidadUsuario"));
             }
         }
 
@@ -483,7 +552,7 @@ namespace ConsumoMasivo.Tests
             using (var d = Pasos.Nuevo())
             {
                 Ingresar(d);
-                Enviar(d, 1, "M1002");
+                EnviarCerrada(d, 1, "M1002");
 
                 Pasos.AbrirVisita(d, 1);
                 Assert.Equal("Control y Cierre", ((AlertDialog)d.Dialog).Title);
@@ -500,7 +569,7 @@ namespace ConsumoMasivo.Tests
             using (var d = Pasos.Nuevo())
             {
                 Ingresar(d);
-                Enviar(d, 1, "M1002");
+                EnviarCerrada(d, 1, "M1002");
 
                 Fila(d, 1, "Traer movimientos 1 relevamiento");
 
@@ -530,7 +599,7 @@ namespace ConsumoMasivo.Tests
             using (var d = Pasos.Nuevo())
             {
                 Ingresar(d);
-                Enviar(d, 1, "M1002");
+                EnviarCerrada(d, 1, "M1002");
 
                 Fila(d, 1, "Traer movimientos 2 relevamiento");
 

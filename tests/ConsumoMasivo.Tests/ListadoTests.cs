@@ -479,6 +479,61 @@ namespace ConsumoMasivo.Tests
         }
 
         /// <summary>
+        /// LACTEOS filter in FALTANTES (2 and 3 of 2-8 missing): the last one scanned is read
+        /// again and the list goes on within the filter, not to the next missing item (4, BEBIDAS).
+        /// </summary>
+        [Fact]
+        public void G3_EscanearConFiltroPorSector_SigueEnElFiltro()
+        {
+            var c = CasoCelular;
+            using (var d = Pasos.Nuevo(Celular))
+            {
+                Pasos.Ingresar(d);
+                Pasos.PrimerRelevamientoHecho(c.Muestra, faltantes: 7);
+                Pasos.AbrirVisita(d);
+                Pasos.AbrirListado(d);
+                Lista(d, c, "FALTANTES");
+                string s = Opcion(d, c, "FILTRAR POR SECTORES");
+                d.Run("check " + Radio(s, "LACTEOS"));
+                d.Run("dialog OK");
+                Assert.Equal(c.Codigos[3], Texto(d.Run("tap " + c.Adelante), c.Codigo));
+
+                d.Run("scan " + c.Codigos[3]);
+                d.Run("type txtCantidad 6");
+                s = d.Run("dialog OK");
+
+                Assert.Equal("LEIDO", Mov(c, 3).EstadoLectura);
+                Assert.Equal(c.Codigos[2], Texto(s, c.Codigo));
+            }
+        }
+
+        /// <summary>CAMBIO CODIGO with the quasi-missing 3 recoded too: Back goes 3, 5, 3 as Forward does.</summary>
+        [Fact]
+        public void G2_CambioCodigo_AtrasRecorreTambienElCuasifaltante()
+        {
+            var c = CasoCelular;
+            using (var d = Pasos.Nuevo(Celular))
+            {
+                Abrir(d, c);
+                d.Run("tap " + c.Adelante);
+                d.Run("tap " + c.Adelante);
+                d.Run("tap " + c.Cambio);
+                d.Run("type txtCantidad 3");
+                d.Run("dialog OK");
+                d.Run("scan 7790000000123");
+                d.Run("tap " + c.Aceptar);
+                Assert.Equal("CUASIFALTANTE", Mov(c, 3).EstadoLectura);
+
+                string s = Lista(d, c, "CAMBIO CODIGO");
+                Assert.Equal("3", Texto(s, c.Orden));
+                s = d.Run("tap " + c.Atras);
+                Assert.Equal("5", Texto(s, c.Orden));
+                Assert.Equal("2", Texto(s, c.Total));
+                Assert.Equal("3", Texto(d.Run("tap " + c.Atras), c.Orden));
+            }
+        }
+
+        /// <summary>
         /// Read holds the quasi-missing item but not the recoded or the unread one; each other list
         /// its own state; the parameters every item with a measurement asked, whatever its state,
         /// and its paging stops at the last instead of going round.

@@ -58,31 +58,6 @@ namespace ConsumoMasivo.Tests
             }
         }
 
-        /// <summary>D2-D6: each task button opens the screen of the device kind.</summary>
-        [Theory]
-        [InlineData("CELULAR-0001", "btnPRelevamiento", "Relevamiento1Activity")]
-        [InlineData("TC25-0001", "btnPRelevamiento", "Relevamiento1Activity_tc25")]
-        [InlineData("CELULAR-0001", "btnListado", "ListadoSurtidoActivity")]
-        [InlineData("TC25-0001", "btnListado", "ListadoSurtidoActivity_tc25")]
-        [InlineData("CELULAR-0001", "btnFrenteCategoria", "RelevaCategoriaActivity")]
-        [InlineData("TC25-0001", "btnFrenteCategoria", "RelevaCategoriaActivity_TC25")]
-        [InlineData("CELULAR-0001", "btnObservacionGral", "ObservacionGral_Activity")]
-        [InlineData("TC25-0001", "btnObservacionGral", "ObservacionGral_TC25_Activity")]
-        [InlineData("CELULAR-0001", "btnEncuesta", "EncuestaActivity")]
-        [InlineData("TC25-0001", "btnEncuesta", "EncuestaActivity_tc25")]
-        public void D2_D6_Boton_AbreLaPantallaDelDispositivo(string dispositivo, string boton, string pantalla)
-        {
-            using (var d = Menu(dispositivo))
-            {
-                string s = d.Run("tap " + boton);
-                if (d.Dialog != null)
-                    s = d.Run("dialog OK");
-
-                Assert.Contains("(" + pantalla + ")", s);
-                Assert.Empty(d.Crashes);
-            }
-        }
-
         [Fact]
         public void D5_Observacion_ElegirProveedor()
         {

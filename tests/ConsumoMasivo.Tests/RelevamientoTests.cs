@@ -297,7 +297,7 @@ namespace ConsumoMasivo.Tests
                 Assert.Equal("PRODUCTO DANADO-PRECIO NO EXHIBIDO", foto.Observacion);
                 Assert.StartsWith(muestra + "_GTIN_7791001000016_", foto.NombreFile);
                 Assert.NotEmpty(foto.Archivo);
-                string carpeta = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "consumomasivo-data", "Pictures", "ImagenesConsumoMasivo");
+                string carpeta = Path.Combine(System.Environment.GetEnvironmentVariable("CONSUMOMASIVO_DATA"), "Pictures", "ImagenesConsumoMasivo");
                 Assert.True(File.Exists(Path.Combine(carpeta, foto.NombreFile)));
             }
         }
