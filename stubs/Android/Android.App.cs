@@ -64,7 +64,6 @@ namespace Android.App
         internal bool resumed, stopped, finishing;
         internal Activity resultTo;
         internal int requestCode = -1;
-        internal Result resultCode = Result.Canceled;
         internal readonly List<Tuple<int, Result, Intent>> pendingResults = new List<Tuple<int, Result, Intent>>();
         View content;
         readonly ActionBar actionBar = new ActionBar();

@@ -247,7 +247,7 @@ namespace Android.App
                 if (Popup != null && Popup.context == a) Popup = null;
                 a.CallOnDestroy();
                 if (a.resultTo != null && a.requestCode >= 0)
-                    a.resultTo.pendingResults.Add(Tuple.Create(a.requestCode, a.resultCode, (Intent)null));
+                    a.resultTo.pendingResults.Add(Tuple.Create(a.requestCode, Result.Canceled, (Intent)null));
             }
             var t = Top;
             if (t != null && !t.resumed && cameraCaller != t)
