@@ -72,9 +72,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // any other status becomes Leido.
                     porta.EstadoLectura = porta.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
                     // Time is stored as zero-padded 24-hour "HH:mm", e.g. 9:05 becomes "09:05".
-                    // Hour and minute come from two separate DateTime.Now reads, so a scan right
-                    // on a minute boundary can mix values.
-                    porta.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                    // Hour and minute come from one DateTime.Now read.
+                    porta.LecturaHora = DateTime.Now.ToString("HH':'mm");
                     porta.Quiebre = QuiebreNo();
                     db.Update(porta);
                 }
@@ -104,7 +103,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // Unlike GetMovimientoPorGtin, this overwrites any prior status with Leido and
                     // blanks submotive and stock instead of calling ClearValores.
                     porta.EstadoLectura = Leido();
-                    porta.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                    porta.LecturaHora = DateTime.Now.ToString("HH':'mm");
                     porta.IdSubmotivo = "";
                     porta.Stock = "";
                     db.Update(porta);

@@ -256,8 +256,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // becomes read.
                         resultado.EstadoLectura = resultado.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
                         // Reading time is stored as zero-padded 24-hour "HH:mm", e.g. 9:05 becomes
-                        // "09:05"; hour and minute come from two separate clock reads.
-                        resultado.LecturaHora = System.DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + System.DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                        // "09:05"; hour and minute come from one clock read.
+                        resultado.LecturaHora = System.DateTime.Now.ToString("HH':'mm");
 
                         db.Update(resultado);
 

@@ -20,8 +20,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         /// <summary>
         /// Marks one movement, or every checked movement of the same sample when chekeado is true,
         /// as missing with the first entry of idSubmotivo as reason. idSubmotivo must hold at least
-        /// one element; an empty array throws inside the try and the method returns silently with
-        /// nothing saved.
+        /// one element; an empty array throws inside the try, and any failure goes back to the
+        /// caller with nothing saved.
         /// </summary>
         public void ActualizarMotivo(EntidadMovimientos movimiento, string[] idSubmotivo, Boolean requiere, Boolean chekeado, string cantidad)
         {
@@ -37,10 +37,9 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     movimiento.IdValido = (idSubmotivo[0]).ToString().Trim();
                     movimiento.EstadoLectura = Faltante();
                     movimiento.Quiebre = QuiebreSi();
-                    // Minutes are zero-padded to two digits, so 9:05 is stored as "09:05"; both
-                    // reads of DateTime.Now are separate, so a call near a minute boundary can
-                    // pair the old hour with the new minute.
-                    movimiento.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                    // Minutes are zero-padded to two digits, so 9:05 is stored as "09:05"; hour
+                    // and minute come from one read of DateTime.Now.
+                    movimiento.LecturaHora = DateTime.Now.ToString("HH':'mm");
                     if (requiere)
                     {
                         // When the reason's integer matches Negativo() the quantity is stored with
@@ -92,7 +91,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         chequeado1.IdValido = (idSubmotivo[0]).ToString().Trim();
                         chequeado1.EstadoLectura = Faltante();
                         chequeado1.Quiebre = QuiebreSi();
-                        chequeado1.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                        chequeado1.LecturaHora = DateTime.Now.ToString("HH':'mm");
                         if (requiere)
                         {
                             chequeado1.Stock = (GetEnteroMotivo((idSubmotivo[0]).ToString().Trim()).Equals(Positivo())
@@ -124,12 +123,12 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
             finally
             {
-                // The finally block runs on every path, including the early return from the catch,
-                // so the connection is always closed.
+                // The finally block runs on every path, including the rethrow from the catch, so
+                // the connection is always closed.
                 dbConnection.Close();
                 dbConnection.Dispose();
                 // Force Garbage Collector to clean up unused DB connections
@@ -204,7 +203,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         movGtin.EstadoLectura = movGtin.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
                         movGtin.Estado = EstadoIlegible();
 
-                        movGtin.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                        movGtin.LecturaHora = DateTime.Now.ToString("HH':'mm");
                         dbConnection.Update(movGtin);
                         return "OK";
                     }
@@ -247,7 +246,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
                         movGtin.EstadoLectura = NoEncuentro();
                         movGtin.Quiebre = QuiebreNo();
-                        movGtin.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                        movGtin.LecturaHora = DateTime.Now.ToString("HH':'mm");
 
                         if (movGtin.EstadoCuasifaltante == Cuasifaltante())
                         {

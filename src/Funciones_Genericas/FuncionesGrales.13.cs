@@ -431,7 +431,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             info.EstadoCuasifaltante = Cuasifaltante();
                             // The reading time is stored as zero-padded 24-hour "HH:mm", for
                             // example 09:05.
-                            info.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2,'0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                            info.LecturaHora = DateTime.Now.ToString("HH':'mm");
                             info.EstadoLectura = Cuasifaltante();
                             info.Quiebre = QuiebreCuasifaltante();
                             conexion.Update(info);
@@ -442,7 +442,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             info.CuasifaltanteRelevado = cantCuasifaltante;
                             info.EstadoCuasifaltante = Cuasifaltante();
                             info.EstadoLectura = Leido();
-                            info.LecturaHora = DateTime.Now.Hour.ToString().PadLeft(2, '0') + ":" + DateTime.Now.Minute.ToString().PadLeft(2, '0');
+                            info.LecturaHora = DateTime.Now.ToString("HH':'mm");
                             info.Quiebre = QuiebreNo();
                             conexion.Update(info);
                         }

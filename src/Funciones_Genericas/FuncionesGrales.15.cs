@@ -355,10 +355,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         //Verifica si el string se puede convertir a un numero
         public bool IsNumeric(string value)
         {
-            // All returns true for an empty string, so "" counts as numeric, and a null value
-            // throws. char.IsNumber accepts any Unicode numeric character, not just '0' to '9', so
-            // a true result does not guarantee that int.Parse will succeed.
-            return value.All(char.IsNumber);
+            // An empty or null value is not numeric. char.IsNumber accepts any Unicode numeric
+            // character, not just '0' to '9', so a true result does not guarantee that int.Parse
+            // will succeed.
+            return !string.IsNullOrEmpty(value) && value.All(char.IsNumber);
         }
 
     }//Final Clase

@@ -21,10 +21,11 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 string vLote = Lote();
                 string vvencimietno = Vencimiento();
                 Entidades.EntidadCronograma cronograma = GetCronogramaPorMuestra(muestra);
-                // Every field starts as an empty string, so none is null if an exception stops
-                // validation part way through.
+                // Every field but Bitacora starts as an empty string, so none is null if an
+                // exception stops validation part way through. No check below covers the log, so
+                // Bitacora starts as "OK".
                 lstValidacion.Error = "";
-                lstValidacion.Bitacora = "";
+                lstValidacion.Bitacora = "OK";
                 lstValidacion.Categoria = "";
                 lstValidacion.Imagenes = "";
                 lstValidacion.MovimientosCuasifaltantes = "";
@@ -88,7 +89,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 {
                     if (GetFuncionesXPerfilFuncion(FuncionFaltante2Releva()).Descripcion == FuncionFaltante2Releva())
                     {
-                        if (cronograma.EstadoSegundoRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
+                        if (cronograma.EstadoSegundoRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoSegundoRelevamiento == EstadoRelevaCerrado())
                             lstValidacion.MovimientosFaltantes = GetMovimientosXEstado(muestra, Faltante()).ToList().Where(z => z.IdSubmotivo == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines FALTANTES sin su motivo.";
                         else
                             lstValidacion.MovimientosFaltantes = "OK";

@@ -266,7 +266,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         public byte[] Imagen_A_Bytes(string ruta)
         {
             // lee la imagen y la guarda en un buffer de bytes para enviarla por la red
-            using (FileStream fstrm = new FileStream(@ruta, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            using (FileStream fstrm = new FileStream(@ruta, FileMode.Open, FileAccess.Read))
             {
                 Byte[] buf = new Byte[fstrm.Length];
                 BinaryReader reader = new BinaryReader(fstrm);
@@ -310,8 +310,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
             // crea un nuevo bitmap con las nuevas dimensiones y bajar el peso del bitmap original
             Android.Graphics.Bitmap resizedImage = Android.Graphics.Bitmap.CreateScaledBitmap(original, (int)newWidth, (int)newHeight, true);
-            // Limpia el archivo original
-            original.Recycle();
+            // Limpia el archivo original, salvo que el escalado haya devuelto el mismo bitmap
+            // (tamaño igual al pedido), que todavía se comprime abajo.
+            if (resizedImage != original)
+                original.Recycle();
 
             // toma los bytes del nuevo bitmap limpiando las imagenes auxiliares y el buffer
             using (MemoryStream ms = new MemoryStream())

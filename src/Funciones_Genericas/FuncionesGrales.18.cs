@@ -74,7 +74,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 }
 
 
-                if (funciones.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() > 0)
+                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado2Releva().ToString().Trim().ToUpper()).Count() == 0)
                 {
                     btnen.Visibility = Android.Views.ViewStates.Gone;
                     spne.Visibility = Android.Views.ViewStates.Gone;
@@ -311,9 +311,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
                 // The row is looked up by Muestra alone; no other field of crono is used to pick
-                // the row.
+                // the row, which then takes every field of crono.
                 var _query = conn.Table<EntidadCronograma>().Where(z => z.Muestra == crono.Muestra).FirstOrDefault();
-                conn.Update(_query);
+                crono.Id = _query.Id;
+                conn.Update(crono);
 
                 return "OK";
             }

@@ -244,8 +244,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         }
         public bool ObtenerIdRespuestaBitacora(string muestra, string objProveedor, string idDetalle, string idEncuesta)
         {
-            // Unlike the other readers, this connection is never closed or disposed, so each call
-            // leaves one open.
+            // As in the other readers, the finally block closes and disposes this connection.
             var db = contexto.CreateDB();
             // Only the text before the first '-' is kept and trimmed, so "123 - Name" matches
             // IdProveedor "123"; input with no '-' is used whole after trimming. This runs outside
@@ -269,11 +268,16 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 return false;
             }
-           
+            finally
+            {
+                db.Close();
+                db.Dispose();
+                GC.Collect();
+            }
         }
         public bool ObtenerIdRespuestaEncuesta(string muestra, string objEncuesta, string idDetalle, string idEncuesta)
         {
-            // This connection is also left open, as in ObtenerIdRespuestaBitacora.
+            // This connection is also closed in the finally block, as in ObtenerIdRespuestaBitacora.
             var db = contexto.CreateDB();
             // Takes the trimmed text after the first '.', so "N. 5" matches NroEncuesta "5". Input
             // with no '.' throws IndexOutOfRangeException here, outside the try, and so does not
@@ -297,7 +301,12 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 return false;
             }
-
+            finally
+            {
+                db.Close();
+                db.Dispose();
+                GC.Collect();
+            }
         }
      
      

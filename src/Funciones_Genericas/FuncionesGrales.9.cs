@@ -269,7 +269,13 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
-                      
+                        else
+                        {
+                            aux = aux1.Where(z => z.Orden > 0).FirstOrDefault();
+
+                            if (aux != null)
+                                aux.Contador = aux1.Count().ToString();
+                        }
                     }
                     return aux;
                 }
@@ -427,8 +433,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         if (busqueda == string.Empty)
                         {
-                            // With no filter set, items that carry a code change are left out of
-                            // this list. They are shown in the code change list instead.
+                            // Items that carry a code change are left out of this list, with or
+                            // without a filter. They are shown in the code change list instead.
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                    .OrderByDescending(z => z.Orden).ToList();
 
@@ -462,9 +468,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     else if (sector != string.Empty)
                     {
 
-                        // This branch filters only on state and sector. It has no condition on
-                        // CambioCodigo.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.Sector.Contains(sector))
+                        // As with no filter, items that carry a code change are left out.
+                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.Sector.Contains(sector))
                          .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
@@ -479,7 +484,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                     else if (codempre != string.Empty)
                     {
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.CodEmpre == codempre)
+                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.CodEmpre == codempre)
                          .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();

@@ -263,11 +263,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 return valor;
                
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Any failure returns null rather than an empty list, so callers must check for
-                // null.
-                return null;
+                // Any failure goes back to the caller, which shows its message.
+                throw;
             }
             finally
             {

@@ -126,6 +126,16 @@ namespace ConsumoMasivo.Tests
             return Pasos.AbrirListado(d);
         }
 
+        /// <summary>Logs in with the first check done, all but the first item missing; opens the list of the missing.</summary>
+        static void Faltantes(Driver d, Caso c)
+        {
+            Pasos.Ingresar(d);
+            Pasos.PrimerRelevamientoHecho(c.Muestra, faltantes: c.Codigos.Length - 2);
+            Pasos.AbrirVisita(d);
+            Pasos.AbrirListado(d);
+            Lista(d, c, "FALTANTES");
+        }
+
         static string Lista(Driver d, Caso c, string titulo)
         {
             d.Run("tap " + c.Listas);
@@ -488,11 +498,7 @@ namespace ConsumoMasivo.Tests
             var c = CasoCelular;
             using (var d = Pasos.Nuevo(Celular))
             {
-                Pasos.Ingresar(d);
-                Pasos.PrimerRelevamientoHecho(c.Muestra, faltantes: 7);
-                Pasos.AbrirVisita(d);
-                Pasos.AbrirListado(d);
-                Lista(d, c, "FALTANTES");
+                Faltantes(d, c);
                 string s = Opcion(d, c, "FILTRAR POR SECTORES");
                 d.Run("check " + Radio(s, "LACTEOS"));
                 d.Run("dialog OK");
@@ -504,6 +510,22 @@ namespace ConsumoMasivo.Tests
 
                 Assert.Equal("LEIDO", Mov(c, 3).EstadoLectura);
                 Assert.Equal(c.Codigos[2], Texto(s, c.Codigo));
+            }
+        }
+
+        /// <summary>FALTANTES filtered by supplier 1001 (2 and 3 of 2-8 missing): Back on 2 goes round to 3.</summary>
+        [Fact]
+        public void G2_FaltantesConFiltroPorProveedor_AtrasDaLaVuelta()
+        {
+            var c = CasoCelular;
+            using (var d = Pasos.Nuevo(Celular))
+            {
+                Faltantes(d, c);
+                string s = Opcion(d, c, "FILTRAR POR PROVEEDORES");
+                d.Run("pick " + c.Proveedores + " " + Posicion(s, "1001 - LACTEOS DEL VALLE"));
+                Assert.Equal("2", Texto(d.Run("dialog OK"), c.Orden));
+
+                Assert.Equal("3", Texto(d.Run("tap " + c.Atras), c.Orden));
             }
         }
 

@@ -150,6 +150,7 @@ namespace ConsumoMasivo.Tests
 
                 Assert.Contains("(" + pantalla + ")", s);
                 Assert.Contains("txtContadorHasta TextView \"" + faltantes + "\"", s);
+                Assert.Contains("buttonNoEncontrado ImageButton", s);
                 var fg = new FuncionesGrales();
                 Assert.All(fg.GetMovimientoxMuestra(muestra), m => Assert.Equal(fg.SegundoRelevamiento(), m.Releva));
                 Assert.Equal(faltantes, fg.GetMovimientoxMuestra(muestra).Count);
@@ -205,6 +206,20 @@ namespace ConsumoMasivo.Tests
                 Importacion.InformeRelevamientoMobile informe = new Importacion.ImportService().GetInformeRelevamiento("M1001", "120");
                 Assert.Equal(8, informe.CantidadMediciones);
                 Assert.Equal(3, informe.CantidadFaltantes);
+            }
+        }
+
+        /// <summary>Nothing checked yet: the close lists what is missing, one line each.</summary>
+        [Fact]
+        public void D10_Cierre_SinRelevar_ListaSoloLoQueFalta()
+        {
+            using (var d = Menu())
+            {
+                Pasos.CerrarVisita(d);
+
+                string mensaje = ((Android.App.AlertDialog)d.Dialog).Message;
+                Assert.StartsWith("Hay Gtines NO LEIDOS.\n", mensaje);
+                Assert.EndsWith("\nHay frentes por categoría que no tienen cantidades.\n", mensaje);
             }
         }
 
