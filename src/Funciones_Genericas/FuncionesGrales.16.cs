@@ -89,7 +89,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 {
                     if (GetFuncionesXPerfilFuncion(FuncionFaltante2Releva()).Descripcion == FuncionFaltante2Releva())
                     {
-                        if (cronograma.EstadoSegundoRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoSegundoRelevamiento == EstadoRelevaCerrado())
+                        if (cronograma.EstadoSegundoRelevamiento == EstadoRelevaFinalizado() || cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
                             lstValidacion.MovimientosFaltantes = GetMovimientosXEstado(muestra, Faltante()).ToList().Where(z => z.IdSubmotivo == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines FALTANTES sin su motivo.";
                         else
                             lstValidacion.MovimientosFaltantes = "OK";
