@@ -586,7 +586,8 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                                     // The code is captured when the spinner selection changes, and
                                     // also on the spinner's first automatic selection. Pressing OK
                                     // without touching the spinner therefore uses the first
-                                    // supplier.
+                                    // supplier; Cancel leaves the filter as it was.
+                                    string codempreElegido = string.Empty;
                                     spinner.ItemSelected += delegate (object sender1, AdapterView.ItemSelectedEventArgs e1)
                                     {
                                         //Antes que lo envie al Set del codempre, guarda el item seleccionado.
@@ -594,13 +595,14 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
 
                                         objProveedor = spinnerProveedor.GetItemAtPosition(e1.Position);
                                         //Le quito el nombre del proveedor quedandome unicamente con el código para pasarlo al sqlite.
-                                        codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
+                                        codempreElegido = objProveedor.ToString().Split('-')[0].ToString().Trim();
 
 
                                     };
 
                                     alerta.SetPositiveButton("OK", (senderAlert, args) =>
                                     {
+                                        codempre = codempreElegido;
                                         // The supplier and sector filters are exclusive. Choosing
                                         // a supplier drops the sector, and the lookup also passes
                                         // an empty sector explicitly.
@@ -963,9 +965,9 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                 Dialog dialog = alerta.Create();
                 dialog.Show();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                AvisoError(ex.Message.ToString());
             }
             finally
             {
@@ -1591,7 +1593,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                 DateTime hoy = DateTime.Today;
                 // DatePickerDialog months are 0-based, so the current month is passed minus 1.
                 DatePickerDialog selectorFecha = new DatePickerDialog(this, OnDateSet, hoy.Year, hoy.Month - 1, hoy.Day);
-                selectorFecha.DatePicker.MinDate = hoy.Millisecond;
+                selectorFecha.DatePicker.MinDate = new DateTimeOffset(hoy).ToUnixTimeMilliseconds();
                 selectorFecha.Show();
             };
 

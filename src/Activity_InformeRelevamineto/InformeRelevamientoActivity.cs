@@ -209,7 +209,7 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
 
                 // These are the displayed texts, which carry the same values as the extras. With
                 // 10 measurements, 7 read and 3 missing, 7 + 3 = 10 and the report may go on. 7 +
-                // 2 blocks it. Non-numeric text throws and is caught silently below.
+                // 2 blocks it. Non-numeric text throws and its message is shown below.
                 Int32 sumar = Convert.ToInt32(faltantes.Text) + Convert.ToInt32(leidos.Text);
                 Int32 medic = Convert.ToInt32(mediciones.Text);
 
@@ -232,7 +232,7 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
             }
             catch (Exception s)
             {
-
+                AvisoError(s.Message.ToString());
             }
         }
 
@@ -282,8 +282,10 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
 
         public void AbrirPopUpObservaciones()
         {
-            // The comment is cleared while the popup is open. Cancel then puts the default back if
-            // nothing was kept. OK with empty text stores the default with a trailing period.
+            // The comment is cleared while the popup is open. Cancel then puts back the one held
+            // before (at first the default). OK with empty text stores the default with a trailing
+            // period.
+            string observacionAnterior = observacion;
             observacion = string.Empty; 
 
             View view = LayoutInflater.Inflate(Resource.Layout.PopupObservacion, null);
@@ -317,7 +319,7 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
             {
                 if (observacion.Trim() == string.Empty)
                 {
-                    observacion = "Sin comentario de la visita";
+                    observacion = observacionAnterior;
                 }
 
             });

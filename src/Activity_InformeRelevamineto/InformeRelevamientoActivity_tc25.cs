@@ -179,8 +179,8 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
             try
             {
                 // This is a consistency check on the displayed totals: read plus missing must
-                // equal measurements, e.g. 7 + 3 = 10. A non-numeric field throws, and the empty
-                // catch below swallows it with no message.
+                // equal measurements, e.g. 7 + 3 = 10. A non-numeric field throws, and the catch
+                // below shows its message.
                 if ((Convert.ToInt32(faltantes.Text) + Convert.ToInt32(leidos.Text)) != Convert.ToInt32(mediciones.Text))
                 {
                     AvisoError("La sumatoria de (leidos + faltantes) debe ser igual al total de mediciones, avise a sistemas");
@@ -200,8 +200,9 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                AvisoError(ex.Message.ToString());
             }
         }
 
@@ -245,8 +246,9 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
 
         public void AbrirPopUpObservaciones()
         {
-            // The comment is cleared first, so Cancel on an untouched dialog falls back to the
-            // default below. Cancelling does not restore an earlier comment.
+            // The comment is cleared first, and Cancel puts back the one held before (at first
+            // the field initializer's default).
+            string observacionAnterior = observacion;
             observacion = string.Empty;
 
             View view = LayoutInflater.Inflate(Resource.Layout.comentariofmg, null);
@@ -264,8 +266,8 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
             {
                 if (observaciones.Text == string.Empty)
                 {
-                    // This default ends with a period, while the Cancel default and the field
-                    // initializer do not. The text sent therefore depends on which path set it.
+                    // This default ends with a period, while the field initializer does not. The
+                    // text sent therefore depends on which path set it.
                     observacion = "Sin comentario de la visita.";
                 }
                 else
@@ -282,7 +284,7 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
             {
                 if (observacion.Trim() == string.Empty)
                 {
-                    observacion = "Sin comentario de la visita";
+                    observacion = observacionAnterior;
                 }
             });
 

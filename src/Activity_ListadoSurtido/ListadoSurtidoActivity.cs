@@ -134,10 +134,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                 dispositivo = Intent.GetStringExtra("dispositivo");
 
-                // GetStringExtra returns null when the extra is missing, and null is not equal to
-                // string.Empty. So the warning toast only shows when the caller passes an empty
-                // string explicitly.
-                if (dispositivo != string.Empty)
+                // GetStringExtra returns null when the extra is missing; the warning toast shows
+                // then and when the caller passes an empty string.
+                if (!string.IsNullOrEmpty(dispositivo))
                 {
                     // Screens under 600 dp get a taller scanning band (height 32 from y 9) than
                     // larger screens (height 22 from y 7). HabilitarScanner repeats the same rule,
@@ -943,6 +942,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                                     adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
                                     Spinner spinner = customView.FindViewById<Spinner>(Resource.Id.ddlproveedor);
                                     spinner.Adapter = adapter;
+                                    string codempreElegido = string.Empty;
                                     spinner.ItemSelected += (sender1, e1) =>
                                     {
                                         var spinner1 = sender1 as Spinner;
@@ -951,12 +951,14 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                                         // before the first '-' is kept as the supplier code: "123
                                         // - Dist" gives "123". Android fires ItemSelected for the
                                         // initial selection, so the first entry is chosen even if
-                                        // the user never touches the spinner.
-                                        codempre = objProveedor.ToString().Split('-')[0].ToString().Trim();
+                                        // the user never touches the spinner. It becomes the
+                                        // filter only on OK.
+                                        codempreElegido = objProveedor.ToString().Split('-')[0].ToString().Trim();
                                     };
 
                                     builder.SetPositiveButton("OK", (senderAlert, args) =>
                                     {
+                                        codempre = codempreElegido;
                                         // Choosing a supplier clears the sector filter, so the two
                                         // filters never apply together from this dialog.
                                         sector = string.Empty;
@@ -1603,9 +1605,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                 Dialog dialog = builder.Create();
                 dialog.Show();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception while building the dialog is swallowed, and no dialog is shown.
+                // Any exception while building the dialog is shown, and no dialog opens.
+                AvisoError(ex.Message.ToString());
                 return;
             }
             finally
@@ -2418,7 +2421,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                 DateTime time = DateTime.Today;
                 // DatePickerDialog months are zero based, so today's month is passed minus one.
                 DatePickerDialog datePickerDialog = new DatePickerDialog(this, OnDateSet, time.Year, time.Month - 1, time.Day);
-                datePickerDialog.DatePicker.MinDate = time.Millisecond;
+                datePickerDialog.DatePicker.MinDate = new DateTimeOffset(time).ToUnixTimeMilliseconds();
                 datePickerDialog.Show();
             };
 
@@ -2767,7 +2770,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
             {
                 DateTime time = DateTime.Today;
                 DatePickerDialog datePickerDialog = new DatePickerDialog(this, OnDateSet, time.Year, time.Month - 1, time.Day);
-                datePickerDialog.DatePicker.MinDate = time.Millisecond;
+                datePickerDialog.DatePicker.MinDate = new DateTimeOffset(time).ToUnixTimeMilliseconds();
                 datePickerDialog.Show();
             };          
 
@@ -3089,9 +3092,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                     if (frenteXCategoria != null)
                     {
-                        // The count is recomputed with the search text, even though the record
-                        // shown was loaded without it.
-                        contador = fGrales.GetTotalesxCategoria(ecronograma, inputBusqueda);
+                        // The count is recomputed without the search text, as the record shown
+                        // was loaded.
+                        contador = fGrales.GetTotalesxCategoria(ecronograma, string.Empty);
                         SetearValoresCategoria(frenteXCategoria);
                     }
                     else

@@ -965,6 +965,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 									                                                Spinner spProveedores = customView.FindViewById<Spinner>(Resource.Id.spprovedores);
 									                                                spProveedores.Adapter = adapterCampania;
+									                                                string codempreElegido = string.Empty;
 									                                                spProveedores.ItemSelected += (sender1, e1) =>
 									                                                                              {
 										                                                                              Spinner spinner = sender1 as Spinner;
@@ -972,8 +973,8 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 												                                                                              spinner.GetItemAtPosition(
 														                                                                              e1.Position);
 										                                                                              // Supplier entries are "code - name"; the code
-										                                                                              // before '-' becomes the filter.
-										                                                                              codempre =
+										                                                                              // before '-' becomes the filter on OK.
+										                                                                              codempreElegido =
 												                                                                              objProveedor.ToString()
 														                                                                              .Split('-')[0]
 														                                                                              .ToString()
@@ -982,6 +983,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 									                                                builder.SetPositiveButton("OK", (senderAlert, args) =>
 									                                                                                {
+										                                                                                codempre = codempreElegido;
 										                                                                                // Picking a supplier clears the sector filter.
 										                                                                                sector =
 												                                                                                string.Empty;
@@ -1344,7 +1346,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 										                                     this, OnDateSet, _now.Year, _now.Month - 1, _now.Day);
 
 
-				                             _dpd.DatePicker.MinDate = _now.Millisecond;
+				                             _dpd.DatePicker.MinDate = new DateTimeOffset(_now).ToUnixTimeMilliseconds();
 				                             _dpd.Show();
 			                             };
 
@@ -1681,9 +1683,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 				Dialog dialog = builder.Create();
 				dialog.Show();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				
+				AvisoError(ex.Message.ToString());
 			}
 			finally
 			{
@@ -2475,7 +2477,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 				                             DateTime _now = DateTime.Today;
 				                             DatePickerDialog _dpd = new DatePickerDialog(
 										                                     this, OnDateSet, _now.Year, _now.Month - 1, _now.Day);                            
-				                             _dpd.DatePicker.MinDate = _now.Millisecond;
+				                             _dpd.DatePicker.MinDate = new DateTimeOffset(_now).ToUnixTimeMilliseconds();
 				                             _dpd.Show();
 			                             };
 
@@ -3057,8 +3059,8 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 					if (ecategoria != null)
 					{
-						// The recount uses inputBusqueda, the search that found nothing.
-						contador = fGrales.GetTotalesxCategoria(ecronograma, inputBusqueda);
+						// The recount drops the search that found nothing, as the load did.
+						contador = fGrales.GetTotalesxCategoria(ecronograma, string.Empty);
 						SetearValoresCategoria(ecategoria);
 					}
 					else

@@ -397,6 +397,25 @@ namespace ConsumoMasivo.Tests
             }
         }
 
+        /// <summary>Every item read: Cancel on the supplier dialog leaves the list unfiltered.</summary>
+        [Theory]
+        [InlineData(Celular)]
+        [InlineData(Tc25)]
+        public void G5_FiltroPorProveedor_CancelarNoFiltra(string dispositivo)
+        {
+            var c = De(dispositivo);
+            using (var d = Pasos.Nuevo(dispositivo))
+            {
+                Pasos.Ingresar(d);
+                Pasos.PrimerRelevamientoHecho(c.Muestra);
+                Pasos.AbrirVisita(d);
+                Pasos.AbrirListado(d);
+                Opcion(d, c, "FILTRAR POR PROVEEDORES");
+
+                Assert.Equal(c.Codigos.Length - 1, Recorrer(d, c, d.Run("dialog Cancelar")).Count);
+            }
+        }
+
         [Fact]
         public void G5_BuscarPorDescripcion_Tc25()
         {
@@ -416,6 +435,26 @@ namespace ConsumoMasivo.Tests
                 s = d.Run("dialog OK");
                 Assert.Contains("toast: No hay registros para la busqueda seleccionada.", s);
                 Assert.Equal(c.Leidos.Length.ToString(), Texto(s, c.Total));
+            }
+        }
+
+        /// <summary>A category search that finds nothing shows the categories again with their total.</summary>
+        [Fact]
+        public void G5_BuscarCategoriaSinResultado_Tc25()
+        {
+            var c = CasoTc25;
+            using (var d = Pasos.Nuevo(Tc25))
+            {
+                Pasos.Ingresar(d);
+                Pasos.AbrirVisita(d);
+                Pasos.AbrirListado(d);
+                Lista(d, c, "FRENTE POR CATEGORÍA");
+                d.Run("tap btnLupa");
+                d.Run("type inputbusqueda zzz");
+                string s = d.Run("dialog OK");
+
+                Assert.Equal(c.Categorias[0], Texto(s, c.Descripcion));
+                Assert.Equal(c.Categorias.Length.ToString(), Texto(s, c.Total));
             }
         }
 

@@ -240,6 +240,23 @@ namespace ConsumoMasivo.Tests
             }
         }
 
+        /// <summary>Cancel on the supplier dialog leaves the unread items unfiltered.</summary>
+        [Fact]
+        public void E6_FiltroPorProveedor_CancelarNoFiltra()
+        {
+            using (var d = Pasos.Nuevo(Tc25))
+            {
+                Pasos.AbrirPrimerRelevamiento(d);
+                d.Run("tap buttonSectores");
+                d.Run("menu FILTRAR POR PROVEEDORES");
+                d.Run("dialog Cancelar");
+
+                string s = d.Run("tap buttonHaciaAdelante");
+                Assert.Contains("textViewproductoDisplay TextView \"7791001000023\"", s);
+                Assert.Contains("txtContadorHasta TextView \"6\"", s);
+            }
+        }
+
         /// <summary>The pending expiry is asked first; the item is read and its photo filed as illegible.</summary>
         [Fact]
         public void E7_ProductoIlegible_ConFoto()
