@@ -165,7 +165,7 @@ namespace com.dalviren.consumomasivo
                         // Photos in both folders are deleted before the tables are cleared. Only
                         // the entries listed directly in each folder are removed, and the result
                         // of each Delete is not checked, so a file that fails to delete is skipped
-                        // silently.
+                        // silently, as is a folder that cannot be listed.
                         App._dir = new Java.IO.File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryPictures), "ImagenesConsumoMasivo");
                         //Me fijo si la carpeta existe y me pregunto
                         if (App._dir.Exists() == true)
@@ -173,7 +173,7 @@ namespace com.dalviren.consumomasivo
                             if (App._dir.Exists() == true)
                             {
                                 //Aca obtengo la lista de archivos de la carpeta
-                                String[] listaImagenes = App._dir.List();
+                                String[] listaImagenes = App._dir.List() ?? new String[0];
 
                                 for (int i = 0; i < listaImagenes.Length; i++)
                                 {
@@ -188,7 +188,7 @@ namespace com.dalviren.consumomasivo
                         if (App._dir.Exists() == true)
                         {
                             //Aca obtengo la lista de archivos de la carpeta
-                            String[] listaImagenes = App._dir.List();
+                            String[] listaImagenes = App._dir.List() ?? new String[0];
 
                             for (int i = 0; i < listaImagenes.Length; i++)
                             {
@@ -289,11 +289,6 @@ namespace com.dalviren.consumomasivo
                      {
                          wifiNetwork.Checked = false;
                          wifiNetwork.Text = "WIFI DESCONECTADO";
-                         Android.Net.Wifi.WifiManager wifiMgr = (Android.Net.Wifi.WifiManager)GetSystemService(Android.Content.Context.WifiService);
-                         // Besides showing the status, a disconnected Wi-Fi interface turns the
-                         // Wi-Fi radio off here, and a connected one keeps it on. This call needs
-                         // the permission to change Wi-Fi state.
-                         wifiMgr.SetWifiEnabled(false);
                          wifiNetwork.ThumbDrawable.SetColorFilter(Android.Graphics.Color.Red, Android.Graphics.PorterDuff.Mode.SrcAtop);
                      }
                      else if (allNetworkInfo[i].TypeName == "MOBILE" && allNetworkInfo[i].GetState() == NetworkInfo.State.Connected)

@@ -206,6 +206,8 @@ namespace com.dalviren.consumomasivo.Activity_CapturaFoto
 
                         if (respuesta != "OK")
                         {
+                            // Nothing was saved for this photo, so leaving stays blocked.
+                            observacion = string.Empty;
                             AvisoError(respuesta);
                         }
                         else
@@ -477,6 +479,8 @@ namespace com.dalviren.consumomasivo.Activity_CapturaFoto
 
                     if (respuesta == "OK")
                     {
+                        // The new photo has no reasons saved yet.
+                        observacion = string.Empty;
                         HabilitarBotones();
                         _imageView.SetImageBitmap(App.bitmap);
                         // Clears the static reference once the view holds the bitmap.
@@ -557,8 +561,9 @@ namespace com.dalviren.consumomasivo.Activity_CapturaFoto
                         }
                         else
                         {
-                            // observacion is set in GrabarMotivos, so leaving is allowed only once
-                            // reasons have been saved for a photo already taken.
+                            // observacion holds the reasons GrabarMotivos saved for the current
+                            // photo (a new photo or a failed save empties it), so leaving is
+                            // allowed only once reasons have been saved for the photo taken.
                             if (observacion == string.Empty && nombreArchivo.Text != string.Empty)
                             {
                                 Toast.MakeText(this, "Debe seleccionar al menos un motivo.", ToastLength.Short).Show();

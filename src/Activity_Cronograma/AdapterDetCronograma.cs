@@ -53,6 +53,9 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
         private string Ws_Respuesta = string.Empty;
 
         private ImageButton btnRendicion;
+        // The options handler each row view carries, so a reused view drops the one of the row it
+        // showed before.
+        private readonly Dictionary<ImageView, EventHandler> opcionesPorFila = new Dictionary<ImageView, EventHandler>();
 
         public AdapterDetCronograma(Activity context, string idUser, string Perfil, string Tipo)
         {
@@ -158,7 +161,10 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
             // The menu is built on each tap rather than once per row, so the options always
             // reflect the current permissions for the user's profile and the campaign of the
             // tapped visit.
-            imageItem.Click += (s, arg) =>
+            EventHandler anterior;
+            if (opcionesPorFila.TryGetValue(imageItem, out anterior))
+                imageItem.Click -= anterior;
+            opcionesPorFila[imageItem] = (s, arg) =>
             {
                 EntidadLstDetCronograma crono = GetCronograma(position);
                 EntidadUsuario usuario = fgral.GetUsuario(Convert.ToInt32(this.usuario));
@@ -445,6 +451,7 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                 };
                 popup.Show();
             };
+            imageItem.Click += opcionesPorFila[imageItem];
 
             imageItem.SetImageResource(Resource.Drawable.opciones);
             Cadena.SetText((item.DesCadena + "(" + item.DescLocal + ")"), TextView.BufferType.Editable);
@@ -736,8 +743,9 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
         }
 
         /// <summary>
-        /// Replies other than "Finalizar" are ignored; only the reply the server gives once the
-        /// whole image set has arrived closes the spinner and reports success.
+        /// The reply "OK" is ignored while images remain; only the reply the server gives once the
+        /// whole image set has arrived closes the spinner and reports success, and any other reply
+        /// closes it and is shown as an error.
         /// </summary>
         private void ws_exportacion_PutExportacionMobileImageCompleted(object sender, com.dalviren.consumomasivo.ExportService.PutExportacionImagenesMobileCompletedEventArgs e)
         {
@@ -748,6 +756,11 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                 {
                     progress.Dismiss();
                     AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la información a DALVIREN.");
+                }
+                else if (Ws_Respuesta != "OK")
+                {
+                    progress.Dismiss();
+                    AvisoError(Ws_Respuesta);
                 }
             }
             catch (Exception error)

@@ -173,10 +173,13 @@ namespace com.dalviren.consumomasivo.Activity_Login
 
                     if (entidadusuario == null)
                     {
-                        // The TL profile has no branch here.
+                        // The TL profile, like any type other than OSA and ZALVITIA, makes no call
+                        // here; its progress dialog is closed so the screen stays usable.
                         switch (this.tipo)
                         {
                             case "TL"://TABLEROS DE DECISION y PROMOCION Y MERCHANDISING
+                            default:
+                                progress.Dismiss();
                                 break;
                             case "OSA":
                                 ws.GetImportacionMobileAsync(txtusername.Text.Trim(), txtPassword.Text.Trim(), this.tipo, Imei);

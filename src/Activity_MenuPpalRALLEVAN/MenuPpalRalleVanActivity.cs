@@ -488,12 +488,13 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                     decimal? pais = fgral.GetUsuario(Convert.ToInt32(iduser)).Pais;
                     ImportService.ImportService ws_import = new ImportService.ImportService();
                     // Only the "ZALVITIA" type does any work. For "TL", "OSA" and any other type, the
-                    // progress dialog stays open.
+                    // progress dialog is closed and nothing else happens.
                     switch (tipo)
                     {
                         case "TL":
-                            break;
                         case "OSA":
+                        default:
+                            this.progress.Dismiss();
                             break;
                         case "ZALVITIA":
                             var mov = fgral.GetMovimientoxMuestra(muestra).Where(z => z.Releva == fgral.SegundoRelevamiento());
@@ -1251,8 +1252,8 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
         {
             try
             {
-                Ws_Respuesta = e.Result.Mensaje;
-                if (Ws_Respuesta == "OK")
+                Ws_Respuesta = e.Result == null ? string.Empty : e.Result.Mensaje;
+                if (e.Result == null || Ws_Respuesta == "OK")
                 {
                     if (e.Result != null)
                     {
@@ -1564,8 +1565,8 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                     this.progress.SetCancelable(false);
                     this.progress.Show();
 
-                    // The sample's schedule row is re-read on OK. The first-check state must
-                    // reflect anything done since the menu opened.
+                    // The sample's schedule row is re-read on OK. The check states must reflect
+                    // anything done since the menu opened.
                     EntidadCronograma e = fgral.GetCronogramaPorMuestra(muestra);
 
                     // While the first check is not yet closed, the upload may go ahead directly
@@ -1584,6 +1585,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             // store has no minimum survey header.
                             listaMobileExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
                             ws_exportacion.PutExportacionMobileAsync(listaMobileExportacion);
+                            ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
                             ws_exportacion.PutExportacionMobileCompleted += ws_exportacion_PutExportacionMobileCompleted;
                         }
                         else
@@ -1593,7 +1595,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             AvisoInformacion(lstErroresSL);
                         }
                     }
-                    else if (ecronograma.EstadoSegundoRelevamiento == fgral.EstadoRelevaFinalizado() || ecronograma.EstadoSegundoRelevamiento == fgral.EstadoRelevaCerrado() || ecronograma.Estado == fgral.EstadoDALVIREN())
+                    else if (e.EstadoSegundoRelevamiento == fgral.EstadoRelevaFinalizado() || e.EstadoSegundoRelevamiento == fgral.EstadoRelevaCerrado() || e.Estado == fgral.EstadoDALVIREN())
                     {
                         lstErr = fgral.ValidarInformacionSubir(muestra,fgral.PerfilProveedor());
 
@@ -1602,6 +1604,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             ListaMobileExportacion listaMobileExportacion = new ListaMobileExportacion();
                             listaMobileExportacion = fgral.GetListaMobileExportacion(muestra, Convert.ToInt32(iduser), cantidadEncuestasXLocal.ToString());
                             ws_exportacion.PutExportacionMobileAsync(listaMobileExportacion);
+                            ws_exportacion.PutExportacionMobileCompleted -= ws_exportacion_PutExportacionMobileCompleted;
                             ws_exportacion.PutExportacionMobileCompleted += ws_exportacion_PutExportacionMobileCompleted;
                         }
                         else
@@ -1643,8 +1646,9 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
         #region Insert Exportacion Image
 
         /// <summary>
-        /// Handles each photo reply. Only the reply "Finalizar" ends the upload. Every other reply
-        /// is ignored, and the progress dialog stays up for the remaining photos.
+        /// Handles each photo reply. Only the reply "Finalizar" ends the upload. The reply "OK"
+        /// leaves the progress dialog up for the remaining photos; any other reply is the error,
+        /// shown after the progress dialog is closed.
         /// </summary>
         private void ws_exportacion_PutExportacionMobileImageCompleted(object sender, PutExportacionImagenesMobileCompletedEventArgs e)
         {
@@ -1657,6 +1661,11 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                     // The finish notice sends the user back to the schedule and finishes this
                     // task's activities.
                     AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la información a DALVIREN.");
+                }
+                else if (Ws_Respuesta != "OK")
+                {
+                    this.progress.Dismiss();
+                    AvisoError(Ws_Respuesta);
                 }
             }
             catch (Exception ex)

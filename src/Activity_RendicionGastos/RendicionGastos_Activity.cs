@@ -603,12 +603,18 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
             {
                 Ws_Respuesta = e.Result;
 
-                // Only the "Finalizar" reply dismisses the progress dialog. Any other reply leaves
-                // it showing until a later upload completes.
+                // The "Finalizar" reply dismisses the progress dialog with the final message. The
+                // reply "OK" leaves it showing until a later upload completes; any other reply
+                // dismisses it and is shown as an error.
                 if (Ws_Respuesta == "Finalizar")
                 {
                     progress.Dismiss();
                     AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la Rendición de Gastos a DALVIREN.");
+                }
+                else if (Ws_Respuesta != "OK")
+                {
+                    progress.Dismiss();
+                    AvisoError(Ws_Respuesta.ToString());
                 }
             }
             catch (Exception er)

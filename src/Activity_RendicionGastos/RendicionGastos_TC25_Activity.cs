@@ -558,7 +558,9 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
 
         /// <summary>
         /// Handles the reply to a single image upload. Only the reply text "Finalizar" closes the
-        /// progress spinner and shows the final message that returns to the schedule.
+        /// progress spinner and shows the final message that returns to the schedule. The reply
+        /// "OK" waits for the remaining images; any other text closes the spinner and is shown as
+        /// an error.
         /// </summary>
         void ws_exportacion_PutExportacionImagenRendicionGastosMobileCompleted(object sender, ExportService.PutExportacionImagenRendicionGastosMobileCompletedEventArgs e)
         {
@@ -569,6 +571,11 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
                 {
                     progress.Dismiss();
                     AvisoFinalizacionExportacion("Se ha Exportado satisfactoriamente la Rendición de Gastos a DALVIREN.");
+                }
+                else if (Ws_Respuesta != "OK")
+                {
+                    progress.Dismiss();
+                    AvisoError(Ws_Respuesta.ToString());
                 }
             }
             catch (Exception ex)

@@ -122,6 +122,35 @@ namespace ConsumoMasivo.Tests
             }
         }
 
+        /// <summary>A picture folder that cannot be listed (a file in its place) is skipped; the tables go.</summary>
+        [Fact]
+        public void A3_Inicializar_ConUnaCarpetaQueNoSeLista_BorraLasTablas()
+        {
+            string carpeta = Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryPictures).AbsolutePath, "ImagenesConsumoMasivo");
+            using (var d = Pasos.Nuevo())
+            {
+                Ingresar(d);
+                if (Directory.Exists(carpeta))
+                    Directory.Delete(carpeta, true);
+                Directory.CreateDirectory(Path.GetDirectoryName(carpeta));
+                File.WriteAllBytes(carpeta, Pasos.Png);
+                d.Run("up");
+                d.Run("up");
+                try
+                {
+                    d.Run("tap btnIniciarInicializar");
+                    d.Run("dialog OK");
+
+                    Assert.Equal("La inicialización de las tablas finalizo exitosamente.", Mensaje(d));
+                    Assert.False(fg.ExisteTabla("EntidadUsuario"));
+                }
+                finally
+                {
+                    File.Delete(carpeta);
+                }
+            }
+        }
+
         [Fact]
         public void A4_LosInterruptoresMuestranElEstadoDeLaRed()
         {

@@ -131,6 +131,25 @@ namespace ConsumoMasivo.Tests
             }
         }
 
+        /// <summary>Split on the same menu: the close asks for the second check first.</summary>
+        [Fact]
+        public void D7_Conciliacion_YLuegoElCierreEnElMismoMenu_PideElSegundo()
+        {
+            using (var d = Pasos.Nuevo())
+            {
+                Pasos.Ingresar(d);
+                Pasos.PrimerRelevamientoSubido(d, "M1001", faltantes: 1);
+                d.Run("tap btnCruceAutomatico");
+                d.Run("dialog OK");
+                d.Run("dialog OK");
+                d.Run("dialog Cerrar");
+
+                string s = Pasos.CerrarVisita(d);
+
+                Assert.Contains("Presione el botón del Sgundo relevamiento, antes de hacer el cierre.", s);
+            }
+        }
+
         /// <summary>After the split, the second check's movements come down and its screen opens.</summary>
         [Theory]
         [InlineData("CELULAR-0001", "M1001", 3, "Relevamiento1Activity")]
@@ -155,6 +174,26 @@ namespace ConsumoMasivo.Tests
                 Assert.All(fg.GetMovimientoxMuestra(muestra), m => Assert.Equal(fg.SegundoRelevamiento(), m.Releva));
                 Assert.Equal(faltantes, fg.GetMovimientoxMuestra(muestra).Count);
                 Assert.Equal(fg.EstadoReleva2(), fg.GetCronogramaPorMuestra(muestra).Estado);
+            }
+        }
+
+        /// <summary>In OSA mode the second check downloads nothing: the wait closes at once.</summary>
+        [Fact]
+        public void D8_SegundoRelevamiento_EnModoOsa_NoQuedaEsperando()
+        {
+            using (var d = Pasos.Nuevo())
+            {
+                d.Start();
+                d.Run("tap btnIniciarOsa");
+                d.Run("type password 1234");
+                d.Run("tap loginButton");
+                new FuncionesGrales().SetEstadoAsignacionMotivosAutomaticos("M1001");
+                Pasos.AbrirVisita(d);
+
+                string s = d.Run("tap btnSRelevamiento");
+
+                Assert.Contains("(MenuPpalRalleVanActivity)", s);
+                Assert.DoesNotContain("Procesando, espere por favor...", s);
             }
         }
 
@@ -220,6 +259,24 @@ namespace ConsumoMasivo.Tests
                 string mensaje = ((Android.App.AlertDialog)d.Dialog).Message;
                 Assert.StartsWith("Hay Gtines NO LEIDOS.\n", mensaje);
                 Assert.EndsWith("\nHay frentes por categoría que no tienen cantidades.\n", mensaje);
+            }
+        }
+
+        /// <summary>The closing notice closed with Back: closed again from the same menu, the notice comes once.</summary>
+        [Fact]
+        public void D10_CerrarDosVecesDesdeElMismoMenu_UnSoloAviso()
+        {
+            using (var d = Pasos.Nuevo())
+            {
+                Pasos.Ingresar(d);
+                Pasos.PrimerRelevamientoHecho("M1001", fotos: 1);
+                Pasos.AbrirVisita(d);
+                Pasos.CerrarVisita(d);
+                d.Run("back");
+
+                Pasos.CerrarVisita(d);
+
+                Assert.Single(Android.App.HostHooks.Dialogs.OfType<Android.App.AlertDialog>(), x => x.Message == "Se ha Exportado satisfactoriamente la información a DALVIREN.");
             }
         }
 

@@ -535,5 +535,26 @@ namespace ConsumoMasivo.Tests
                 Assert.Equal(new[] { "PRODUCTO FUERA DE LUGAR", "" }, fg.GetImagenes("M1001").OrderBy(i => i.Tipo).Select(i => i.Observacion ?? ""));
             }
         }
+
+        /// <summary>F3: after a photo saved with its reasons, a second photo cannot leave without its own.</summary>
+        [Fact]
+        public void F3_SegundaFotoSinMotivos_NoSale()
+        {
+            using (var d = Pasos.Nuevo(Celular))
+            {
+                Pasos.AbrirPrimerRelevamiento(d);
+                d.Run("tap buttonSectores");
+                d.Run("menu SACAR FOTOS DE PRODUCTOS");
+                Pasos.Foto(d);
+                d.Run("check 1");
+                d.Run("tap btnGuardarMotivos");
+                Pasos.Foto(d);
+
+                string s = d.Run("up");
+
+                Assert.Contains("toast: Debe seleccionar al menos un motivo.", s);
+                Assert.Contains("(CapturaFotoActivity)", s);
+            }
+        }
     }
 }
