@@ -42,6 +42,17 @@ namespace ConsumoMasivo.Tests
             return d;
         }
 
+        /// <summary>Logs in, uploads the sample's first check and splits the second one to this user alone; stays on the menu.</summary>
+        static void Repartido(Driver d, string muestra, int faltantes)
+        {
+            Pasos.Ingresar(d);
+            Pasos.PrimerRelevamientoSubido(d, muestra, faltantes: faltantes);
+            d.Run("tap btnCruceAutomatico");
+            d.Run("dialog OK");
+            d.Run("dialog OK");
+            d.Run("dialog Cerrar");
+        }
+
         // ---- jobs ------------------------------------------------------------------------------------
 
         [Fact]
@@ -137,12 +148,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo())
             {
-                Pasos.Ingresar(d);
-                Pasos.PrimerRelevamientoSubido(d, "M1001", faltantes: 1);
-                d.Run("tap btnCruceAutomatico");
-                d.Run("dialog OK");
-                d.Run("dialog OK");
-                d.Run("dialog Cerrar");
+                Repartido(d, "M1001", 1);
 
                 string s = Pasos.CerrarVisita(d);
 
@@ -158,12 +164,7 @@ namespace ConsumoMasivo.Tests
         {
             using (var d = Pasos.Nuevo(dispositivo))
             {
-                Pasos.Ingresar(d);
-                Pasos.PrimerRelevamientoSubido(d, muestra, faltantes: faltantes);
-                d.Run("tap btnCruceAutomatico");
-                d.Run("dialog OK");
-                d.Run("dialog OK");
-                d.Run("dialog Cerrar");
+                Repartido(d, muestra, faltantes);
 
                 string s = d.Run("tap btnSRelevamiento");
 
