@@ -109,8 +109,7 @@ namespace Android.Views
             var id = (string)e.Attribute(android + "id");
             if (id != null)
             {
-                var n = id.Substring(id.IndexOf('/') + 1);
-                v.Id = IdOf(n);
+                v.Id = IdOf(id.Substring(id.IndexOf('/') + 1));
             }
             if (v is TextView tv && e.Attribute(android + "text") != null) tv.Text = (string)e.Attribute(android + "text");
             if (v is CompoundButton cb && e.Attribute(android + "checked") != null) cb.Checked = (bool)e.Attribute(android + "checked");
