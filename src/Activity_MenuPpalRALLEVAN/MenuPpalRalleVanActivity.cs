@@ -135,12 +135,12 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                 sInformeReleva = FindViewById<Space>(Resource.Id.spInformeReleva);
                 scruceAuto= FindViewById<Space>(Resource.Id.scruceAuto);
 
-                // Totals used by the button rules below. "a" counts items by category, "b" counts
-                // unread movements, and "c" counts second-check movements.
+                // Totals used by the button rules below: items by category, unread movements and
+                // second-check movements.
                 ecronograma = fgral.GetCronogramaPorMuestra(muestra);
-                int a = fgral.GetTotalesxCategoria(ecronograma, string.Empty);
-                int b = fgral.GetTotalesMovimiento(muestra, fgral.NoLeido());
-                int c = fgral.GetTotalesMovimiento2Releva(muestra);
+                int totalCategorias = fgral.GetTotalesxCategoria(ecronograma, string.Empty);
+                int totalNoLeidos = fgral.GetTotalesMovimiento(muestra, fgral.NoLeido());
+                int totalSegundoRelevamiento = fgral.GetTotalesMovimiento2Releva(muestra);
 
                 // IdLocaL is converted to int. A null or non-numeric value throws, and the error
                 // dialog replaces the menu setup.
@@ -157,12 +157,12 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                 
                 // The buttons shown come only from the functions assigned to this profile and
                 // campaign. A button missing from this list stays as the layout defines it.
-                IList<EntidadFuncionesAsignadas> men2 = fgral.GetFunciones(perfil, ecronograma.Campania);
-                // "d" counts whether the survey function is assigned. It decides whether the close
+                IList<EntidadFuncionesAsignadas> funcionesAsignadas = fgral.GetFunciones(perfil, ecronograma.Campania);
+                // This counts whether the survey function is assigned. It decides whether the close
                 // stays usable for the EstadoDALVIREN state.
-                int d = men2.Where(z=>z.Descripcion.ToUpper().Trim()== fgral.MenuEncuesta()).Count();
+                int cantidadFuncionEncuesta = funcionesAsignadas.Where(z=>z.Descripcion.ToUpper().Trim()== fgral.MenuEncuesta()).Count();
 
-                foreach (EntidadFuncionesAsignadas item in men2)
+                foreach (EntidadFuncionesAsignadas item in funcionesAsignadas)
                 {
 
                     #region Botón Primer Relevamiento
@@ -173,12 +173,12 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                         spPR.Visibility = ViewStates.Visible;
 
                         // The first check is disabled once it is finished or closed, when no
-                        // unread movements remain (b == 0), or once the sample is in the
+                        // unread movements remain, or once the sample is in the
                         // EstadoDALVIREN state.
-                        if (ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaFinalizado() || ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaCerrado() || b == 0 || ecronograma.Estado == fgral.EstadoDALVIREN())
+                        if (ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaFinalizado() || ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaCerrado() || totalNoLeidos == 0 || ecronograma.Estado == fgral.EstadoDALVIREN())
                         {
-                            Drawable controlSuperComplet = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_primerRelevamientoSinFoco);
-                            btnPRelevamiento.SetImageDrawable(controlSuperComplet);
+                            Drawable primerRelevamientoSinFoco = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_primerRelevamientoSinFoco);
+                            btnPRelevamiento.SetImageDrawable(primerRelevamientoSinFoco);
                             btnPRelevamiento.Enabled = false;
                         }
                     }
@@ -197,8 +197,8 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                         // state.
                         if (ecronograma.EstadoPrimerRelevamiento == fgral.EstadoRelevaIniciado() || ecronograma.EstadoAsignacionMotivosAutomaticos == fgral.EstadoAsignacionMotivosCerrado() || ecronograma.Estado == fgral.EstadoDALVIREN())
                         {
-                            Drawable controlSuperComplet = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btnCruceAutomatico_sinfoco);
-                            btnCruceAutomatico.SetImageDrawable(controlSuperComplet);
+                            Drawable cruceAutomaticoSinFoco = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btnCruceAutomatico_sinfoco);
+                            btnCruceAutomatico.SetImageDrawable(cruceAutomaticoSinFoco);
                             btnCruceAutomatico.Enabled = false;
                         }
                     }
@@ -248,9 +248,9 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                         btnFrenteCategoria.Visibility = ViewStates.Visible;
                         sFrenteCategoria.Visibility = ViewStates.Visible;
 
-                        // Category checks need at least one category item (a > 0) and must not
+                        // Category checks need at least one category item and must not
                         // already be finished.
-                        if (ecronograma.EstadoRelevaCategoria == fgral.EstadoRelevaxCategoriaFinalizado() || a == 0 || ecronograma.Estado == fgral.EstadoDALVIREN())
+                        if (ecronograma.EstadoRelevaCategoria == fgral.EstadoRelevaxCategoriaFinalizado() || totalCategorias == 0 || ecronograma.Estado == fgral.EstadoDALVIREN())
                         {
                             Drawable releva_terminada = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_RelevaxCategoriaSinFoco);
                             btnFrenteCategoria.SetImageDrawable(releva_terminada);
@@ -299,10 +299,10 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                         // is still pending and the profile has the survey function.
                         if (ecronograma.Estado == fgral.EstadoDALVIREN())
                         {
-                            if (ecronograma.EstadoEncuesta == fgral.EstadoEncuestaFinalizado() || d == 0)
+                            if (ecronograma.EstadoEncuesta == fgral.EstadoEncuestaFinalizado() || cantidadFuncionEncuesta == 0)
                             {
-                                Drawable banderita = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_cierreControlSinFoco);
-                                btnControlCierre.SetImageDrawable(banderita);
+                                Drawable cierreControlSinFoco = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_cierreControlSinFoco);
+                                btnControlCierre.SetImageDrawable(cierreControlSinFoco);
                                 btnControlCierre.Enabled = false;
                             }
                         }
@@ -332,8 +332,8 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
 
                 }
 
-                TextView t1 = FindViewById<TextView>(Resource.Id.txtMaestro);
-                t1.SetText(muestra, TextView.BufferType.Editable);
+                TextView txtMaestro = FindViewById<TextView>(Resource.Id.txtMaestro);
+                txtMaestro.SetText(muestra, TextView.BufferType.Editable);
 
                 #region Eventos
 
@@ -1338,9 +1338,9 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
         {
             try
             {
-                Drawable consPrecios = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_SegundoRel);
+                Drawable segundoRelevamiento = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_SegundoRel);
                 Drawable removerBlanco = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.icon_transparent);
-                btnSRelevamiento.SetImageDrawable(consPrecios);
+                btnSRelevamiento.SetImageDrawable(segundoRelevamiento);
                 btnSRelevamiento.Enabled = true;
                 btnListado.SetImageDrawable(removerBlanco);
                 btnListado.Enabled = false;
@@ -1396,7 +1396,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                 }
                 alert.SetPositiveButton("OK", (senderAlert, args) =>
                 {
-                    int valores = 0;
+                    int seleccionados = 0;
                     string ids = string.Empty;
                     RadioGroup rg = customView.FindViewById<RadioGroup>(Resource.Id.radioGroup1);
                     // Every child of the group is cast to CheckBox. Only the CheckBoxes added
@@ -1409,17 +1409,17 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             // The chosen ids are joined with "-" in screen order. For example,
                             // ticking users 12 and 40 gives "12-40", and the count sent is "2".
                             ids = ids == string.Empty ? chk.Id.ToString() : ids + "-" + chk.Id.ToString();
-                            valores = valores + 1;
+                            seleccionados = seleccionados + 1;
                         }
                     }
 
 
-                    if (valores > 0)
+                    if (seleccionados > 0)
                     {
                         // More people than movements would leave someone with nothing to do. With
                         // 3 movements and 4 ticks, the dialog reopens with this warning. It passes
                         // the same user array and limit.
-                        if (valores > movimientos)
+                        if (seleccionados > movimientos)
                         {
                             Procesar2Relevamiento(usuarios, "la Cantidad de personas seleccionadas debe ser menor ó igual a la cantidad de movimientos que se generaron para el Segundo Relevamiento.", user, movimientos);
                         }
@@ -1432,7 +1432,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             this.progress.SetCancelable(false);
                             this.progress.Show();
 
-                            string cantidad = valores.ToString();
+                            string cantidad = seleccionados.ToString();
                             // The import client is disposed and rebuilt before this call. A new
                             // client also starts with no completion handlers attached.
                             ws_importacion.Dispose();
@@ -1567,11 +1567,11 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
 
                     // The sample's schedule row is re-read on OK. The check states must reflect
                     // anything done since the menu opened.
-                    EntidadCronograma e = fgral.GetCronogramaPorMuestra(muestra);
+                    EntidadCronograma cronograma = fgral.GetCronogramaPorMuestra(muestra);
 
                     // While the first check is not yet closed, the upload may go ahead directly
                     // after validation.
-                    if (e.EstadoPrimerRelevamiento != fgral.EstadoRelevaCerrado())
+                    if (cronograma.EstadoPrimerRelevamiento != fgral.EstadoRelevaCerrado())
                     {
                         lstErr = fgral.ValidarInformacionSubir(muestra,fgral.PerfilProveedor());
 
@@ -1595,7 +1595,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                             AvisoInformacion(lstErroresSL);
                         }
                     }
-                    else if (e.EstadoSegundoRelevamiento == fgral.EstadoRelevaFinalizado() || e.EstadoSegundoRelevamiento == fgral.EstadoRelevaCerrado() || e.Estado == fgral.EstadoDALVIREN())
+                    else if (cronograma.EstadoSegundoRelevamiento == fgral.EstadoRelevaFinalizado() || cronograma.EstadoSegundoRelevamiento == fgral.EstadoRelevaCerrado() || cronograma.Estado == fgral.EstadoDALVIREN())
                     {
                         lstErr = fgral.ValidarInformacionSubir(muestra,fgral.PerfilProveedor());
 
@@ -1766,7 +1766,7 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                         {
                             // Each photo goes in its own request. Each request carries the total
                             // photo count, so the service can tell when the set is complete.
-                            ListaMobileImagenes listaMobileExportacion = new ListaMobileImagenes();
+                            ListaMobileImagenes listaMobileImagenes = new ListaMobileImagenes();
                             ViewImagenes viewImagenes = new ViewImagenes
                             {
                                 Campaña = eimagenes.Campaña.ToString(),
@@ -1779,11 +1779,11 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                                 Archivo = eimagenes.Archivo
                             };
 
-                            listaMobileExportacion.Mobile_Imagen = viewImagenes;
-                            listaMobileExportacion.cantidadImagenes = Lstimagenes.Count.ToString();
-                            listaMobileExportacion.idSession = idSesion;
-                            listaMobileExportacion.idUsuario = idUsuario;
-                            ws_exportacion.PutExportacionImagenesMobileAsync(listaMobileExportacion);
+                            listaMobileImagenes.Mobile_Imagen = viewImagenes;
+                            listaMobileImagenes.cantidadImagenes = Lstimagenes.Count.ToString();
+                            listaMobileImagenes.idSession = idSesion;
+                            listaMobileImagenes.idUsuario = idUsuario;
+                            ws_exportacion.PutExportacionImagenesMobileAsync(listaMobileImagenes);
                             ws_exportacion.PutExportacionImagenesMobileCompleted -= ws_exportacion_PutExportacionMobileImageCompleted;
                             ws_exportacion.PutExportacionImagenesMobileCompleted += ws_exportacion_PutExportacionMobileImageCompleted;
                         }
@@ -1951,13 +1951,13 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
                 EntidadCronograma ecronograma = fgral.GetCronogramaPorMuestra(muestra);
                 // The list holds the suppliers still open for observations. When it is empty, the
                 // log load is finalized the same way as surveys.
-                List<string> ConsMercaderistas = fgral.GetCadenaProveedorRALLEVAN(fgral.PerfilProveedor(),muestra,iduser);
+                List<string> ConsProveedores = fgral.GetCadenaProveedorRALLEVAN(fgral.PerfilProveedor(),muestra,iduser);
 
-                if (ConsMercaderistas.Count > 0)
+                if (ConsProveedores.Count > 0)
                 {
                     idLocal = Convert.ToInt32(ecronograma.IdLocaL);
 
-                    ArrayAdapter<string> adaptador = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ConsMercaderistas);
+                    ArrayAdapter<string> adaptador = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, ConsProveedores);
                     adaptador.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
                     Spinner lstSpinner = customView.FindViewById<Spinner>(Resource.Id.spinner);
                     lstSpinner.Adapter = adaptador;
@@ -2010,8 +2010,8 @@ namespace com.dalviren.consumomasivo.Activity_MenuPpalRALLEVAN
 
         public void DeshabilitarObservacionGral()
         {
-            Drawable EncuestaSinFoco = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_ObsGralSinFoco);
-            btnObservacionGral.SetImageDrawable(EncuestaSinFoco);
+            Drawable ObsGralSinFoco = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.btn_ObsGralSinFoco);
+            btnObservacionGral.SetImageDrawable(ObsGralSinFoco);
             btnObservacionGral.Enabled = false;
         }
 
