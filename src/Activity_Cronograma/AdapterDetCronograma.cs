@@ -324,14 +324,14 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                         tv_mensaje.SetText("Está seguro de bajar las categorías ?", TextView.BufferType.Editable);
                         alert1.SetPositiveButton("OK", (senderAlert, args) =>
                         {
-                            EntidadCronograma entidadCronokk = fgral.GetCronogramaPorMuestra(crono.Muestra);
+                            EntidadCronograma entidadCrono = fgral.GetCronogramaPorMuestra(crono.Muestra);
 
                             // The category count is taken before the null check on the visit, and
                             // the download is offered only when the visit has at least one
                             // category.
-                            int total = fgral.GetTotalesxCategoria(entidadCronokk, string.Empty);
+                            int total = fgral.GetTotalesxCategoria(entidadCrono, string.Empty);
                             muestra = crono.Muestra;
-                            if (entidadCronokk != null)
+                            if (entidadCrono != null)
                             {
                                 if (total > 0)
                                 {
@@ -345,10 +345,10 @@ namespace com.dalviren.consumomasivo.Activity_Cronograma
                                     // Campaign, chain and store are copied to fields because the
                                     // categories completion handler deletes and reloads by these
                                     // three values and has no other way to get them.
-                                    campania = Convert.ToInt32(entidadCronokk.Campania);
-                                    cadena = Convert.ToInt32(entidadCronokk.IdCadena);
-                                    local = Convert.ToInt32(entidadCronokk.IdLocaL);
-                                    import.GetImportacionMobileCategoriasAsync(entidadCronokk.Campania, entidadCronokk.IdCadena, entidadCronokk.IdLocaL, pais);
+                                    campania = Convert.ToInt32(entidadCrono.Campania);
+                                    cadena = Convert.ToInt32(entidadCrono.IdCadena);
+                                    local = Convert.ToInt32(entidadCrono.IdLocaL);
+                                    import.GetImportacionMobileCategoriasAsync(entidadCrono.Campania, entidadCrono.IdCadena, entidadCrono.IdLocaL, pais);
                                     import.GetImportacionMobileCategoriasCompleted += SERVICE_GetImportacionMobileCategoriasCompleted;
                                 }
                                 else
