@@ -359,11 +359,11 @@ namespace com.dalviren.consumomasivo.Activity_Login
                                     // loads have just stored.
                                     fnGrales.RelacionarMovimientos_Cuas_Frente_Prec();
 
-                                    Intent cronogramaOSAActivity = new Intent(this, typeof(CronogramaActivity));
-                                    cronogramaOSAActivity.PutExtra("iduser", entidadUsuario.idUser.ToString());
-                                    cronogramaOSAActivity.PutExtra("tipo", this.tipo.ToString());
-                                    cronogramaOSAActivity.PutExtra("perfil", entidadUsuario.perfil.ToString());
-                                    StartActivity(cronogramaOSAActivity);
+                                    Intent cronogramaActivity = new Intent(this, typeof(CronogramaActivity));
+                                    cronogramaActivity.PutExtra("iduser", entidadUsuario.idUser.ToString());
+                                    cronogramaActivity.PutExtra("tipo", this.tipo.ToString());
+                                    cronogramaActivity.PutExtra("perfil", entidadUsuario.perfil.ToString());
+                                    StartActivity(cronogramaActivity);
                                     Activity activity1 = this;
                                     activity1.FinishAffinity();
                                 }
@@ -552,8 +552,8 @@ namespace com.dalviren.consumomasivo.Activity_Login
             // MainActivity, where a profile is chosen again.
             if (id == Android.Resource.Id.Home)
             {
-                Intent cronogramaActivity = new Intent(this, typeof(MainActivity));
-                StartActivity(cronogramaActivity);
+                Intent mainActivity = new Intent(this, typeof(MainActivity));
+                StartActivity(mainActivity);
                 FinishAffinity();
                 return true;
             }
