@@ -138,7 +138,7 @@ namespace com.dalviren.consumomasivo.Activity_CapturaFoto
 
         private void GrabarMotivos(object sender, EventArgs eventArgs)
         {
-            int idmotivo = 0;
+            int cantidadMotivos = 0;
             observacion = string.Empty;
             try
             {
@@ -189,10 +189,10 @@ namespace com.dalviren.consumomasivo.Activity_CapturaFoto
                                 observacion += "-" + chk.Text.ToString();
                             }
                             // Counts the ticked boxes; zero blocks the save.
-                            idmotivo += 1;
+                            cantidadMotivos += 1;
                         }
                     }
-                    if (idmotivo == 0)
+                    if (cantidadMotivos == 0)
                     {
                         btnCamara.Visibility = ViewStates.Gone;
                         AvisoInformacion("Debe seleccionar al menos un motivo.");
