@@ -125,12 +125,12 @@ namespace com.dalviren.consumomasivo.Activity_Encuesta
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int idcampo = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int idbandera = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
 
             MenuInflater.Inflate(Resource.Menu.menufmgosa, menu);
 
             var item = menu.FindItem(Resource.Id.menu_pais);
-            item.SetIcon(idcampo);
+            item.SetIcon(idbandera);
 
             return base.OnCreateOptionsMenu(menu);
         }

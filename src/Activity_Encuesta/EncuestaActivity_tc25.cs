@@ -90,12 +90,12 @@ namespace com.dalviren.consumomasivo.Activity_Encuesta
             btnHaciaAtras.Click += BtnHaciaAtras_Click;
             btnFinalizarEncuesta.Click += BtnFinalizarEncuesta_Click;
             
-            EntidadLocal l = fnGrales.GetLocal(idLocal);
-            ecabecera = fnGrales.GetMinimoItemCabecera(l.IDTAMANIO);
+            EntidadLocal local = fnGrales.GetLocal(idLocal);
+            ecabecera = fnGrales.GetMinimoItemCabecera(local.IDTAMANIO);
             // The total number of questions depends on the header's "Aplica" value. It sets the
             // "to" counter and is passed on when the survey is closed.
             cantidadPreguntasTotales = fnGrales.GetTotalEncuestaCabecera(ecabecera.Aplica);
-            cantidadEncuestasXLocal = Convert.ToInt32(l.ENCUESTAS);
+            cantidadEncuestasXLocal = Convert.ToInt32(local.ENCUESTAS);
 
             // The first question shown is the header item with the lowest order for this store's
             // size, limited to the same "Aplica" value that the forward and back lookups use.
@@ -278,8 +278,8 @@ namespace com.dalviren.consumomasivo.Activity_Encuesta
             {
                 // The same lookup as forward with order minus one. From question 1 it asks for
                 // order 0.
-                int siguienteIndice = Convert.ToInt32(txtOrden.Text) - 1;
-                EntidadEncuestaCabeceraDetalle item = fnGrales.GetEncuestaCabeceraPorOrdenAscendenteZALVITIA(siguienteIndice.ToString(), cantidadPreguntasTotales, ecabecera.Aplica.ToString().Trim());
+                int anteriorIndice = Convert.ToInt32(txtOrden.Text) - 1;
+                EntidadEncuestaCabeceraDetalle item = fnGrales.GetEncuestaCabeceraPorOrdenAscendenteZALVITIA(anteriorIndice.ToString(), cantidadPreguntasTotales, ecabecera.Aplica.ToString().Trim());
 
                 if (item != null)
                 {
