@@ -24,7 +24,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
         /// Total number of categories for the sample. It is passed to every ascending lookup and
         /// shown as the upper bound of the progress counter.
         /// </summary>
-        int contador = 0;
+        int totalCategorias = 0;
         TextView txtCadena;
         TextView txtcantidad;
         TextView txtDescripcion;
@@ -93,9 +93,9 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                 {
                     // The total is loaded before the first lookup because the ascending lookup
                     // takes it as an argument.
-                    contador = fnGrales.GetTotalesxCategoria(cronograma, string.Empty);
+                    totalCategorias = fnGrales.GetTotalesxCategoria(cronograma, string.Empty);
                     // The walk always starts at order "1".
-                    EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, "1", contador, string.Empty);
+                    EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, "1", totalCategorias, string.Empty);
                     SetearValoresCategoria(Categoria);
                     // Keeps at most ten characters of the store description so the chain and store
                     // line stays short. For example, a 25-character description is cut to its
@@ -137,7 +137,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                                 // After a save, the lookup is made from the current order rather
                                 // than the next one, so moving on depends on what the ascending
                                 // lookup returns for an order that is already counted.
-                                EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(crono, txtOrden.Text, contador, string.Empty);
+                                EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(crono, txtOrden.Text, totalCategorias, string.Empty);
                                 SetearValoresCategoria(Categoria);
                             }
                             else
@@ -188,9 +188,9 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
         /// </summary>
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            int IdBonderaPais = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int IdBanderaPais = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
             MenuInflater.Inflate(Resource.Menu.menu, menu);
-            menu.FindItem(Resource.Id.bandera).SetIcon(IdBonderaPais);
+            menu.FindItem(Resource.Id.bandera).SetIcon(IdBanderaPais);
             return base.OnCreateOptionsMenu(menu);
         }
 
@@ -214,7 +214,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                     // of showing "0".
                     txtcantidad.SetText(categoria.CantidadRelevada != null ? categoria.CantidadRelevada.ToString() : string.Empty, TextView.BufferType.Editable);
                     txtDescripcion.Text = Categoria;
-                    txtContadorHasta.SetText(contador.ToString(), TextView.BufferType.Editable);
+                    txtContadorHasta.SetText(totalCategorias.ToString(), TextView.BufferType.Editable);
                 }
             }
             catch (Exception ex)
@@ -347,7 +347,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                 // value throws into the catch. The next category is asked for at order + 1, and a
                 // null result at the end keeps the current one showing.
                 int prox = Convert.ToInt32(txtOrden.Text) + 1;
-                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, prox.ToString(), contador, string.Empty);
+                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, prox.ToString(), totalCategorias, string.Empty);
                 if (categoria != null)
                 {
                     SetearValoresCategoria(categoria);
@@ -370,8 +370,8 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                 EntidadCronograma cronograma = fnGrales.GetCronogramaPorMuestra(muestra);
                 // Asks for order − 1 with the descending lookup, which takes no total. At the
                 // first category the result is null and the screen stays as it is.
-                int cuhito = Convert.ToInt32(txtOrden.Text) - 1;
-                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenDesendente(cronograma, cuhito.ToString(), string.Empty);
+                int anterior = Convert.ToInt32(txtOrden.Text) - 1;
+                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenDesendente(cronograma, anterior.ToString(), string.Empty);
                 if (categoria != null)
                 {
                     SetearValoresCategoria(categoria);

@@ -23,7 +23,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
         /// Total number of categories for the sample. It is passed to ascending lookups and shown
         /// as the counter's upper bound.
         /// </summary>
-        int contador = 0;
+        int totalCategorias = 0;
         TextView txtcantidad;
         TextView txtDescripcion;
         ImageButton btnHaciaAtras;
@@ -81,8 +81,8 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                 {
                     // The total is loaded first because the ascending lookup needs it. The walk
                     // starts at order "1".
-                    contador = fnGrales.GetTotalesxCategoria(cronograma, string.Empty);
-                    EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, "1", contador, string.Empty);
+                    totalCategorias = fnGrales.GetTotalesxCategoria(cronograma, string.Empty);
+                    EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, "1", totalCategorias, string.Empty);
                     SetearValoresCategoria(Categoria);
                 }
                 else
@@ -117,7 +117,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                                 // After a save, the lookup reuses the current order, so whether
                                 // the screen advances depends on the ascending lookup skipping
                                 // categories already counted.
-                                EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(crono, txtOrden.Text, contador, string.Empty);
+                                EntidadRelevaCat2 Categoria = fnGrales.GetCategoriasPorOrdenAscendente(crono, txtOrden.Text, totalCategorias, string.Empty);
                                 SetearValoresCategoria(Categoria);
                             }
                             else
@@ -160,9 +160,9 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
         {
             // The flag comes from iduser converted to an int. A missing or non-numeric value
             // throws with nothing to catch it.
-            int IdBonderaPais = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
+            int IdBanderaPais = fnGrales.Get_DescripcionPais(Convert.ToInt32(iduser));
             MenuInflater.Inflate(Resource.Menu.menu, menu);
-            menu.FindItem(Resource.Id.bandera).SetIcon(IdBonderaPais);
+            menu.FindItem(Resource.Id.bandera).SetIcon(IdBanderaPais);
             return base.OnCreateOptionsMenu(menu);
         }
 
@@ -183,7 +183,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                     txtIdentificador.SetText(categoria.Id.ToString(), TextView.BufferType.Editable);
                     txtcantidad.SetText(categoria.CantidadRelevada != null ? categoria.CantidadRelevada.ToString() : string.Empty, TextView.BufferType.Editable);
                     txtDescripcion.Text = Categoria;
-                    txtContadorHasta.SetText(contador.ToString(), TextView.BufferType.Editable);
+                    txtContadorHasta.SetText(totalCategorias.ToString(), TextView.BufferType.Editable);
                 }
             }
             catch (Exception ex)
@@ -308,7 +308,7 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                 // Parses the displayed order, where non-numeric text throws into the catch. A null
                 // result past the last category changes nothing.
                 int prox = Convert.ToInt32(txtOrden.Text) + 1;
-                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, prox.ToString(), contador, string.Empty);
+                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenAscendente(cronograma, prox.ToString(), totalCategorias, string.Empty);
                 if (categoria != null)
                 {
                     SetearValoresCategoria(categoria);
@@ -331,8 +331,8 @@ namespace com.dalviren.consumomasivo.Activity_Releva_Categoria
                 EntidadCronograma cronograma = fnGrales.GetCronogramaPorMuestra(muestra);
                 // The descending lookup is given order − 1. A null result before the first
                 // category keeps the current one.
-                int cuhito = Convert.ToInt32(txtOrden.Text) - 1;
-                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenDesendente(cronograma, cuhito.ToString(), string.Empty);
+                int anterior = Convert.ToInt32(txtOrden.Text) - 1;
+                EntidadRelevaCat2 categoria = fnGrales.GetCategoriasPorOrdenDesendente(cronograma, anterior.ToString(), string.Empty);
                 if (categoria != null)
                 {
                     SetearValoresCategoria(categoria);
