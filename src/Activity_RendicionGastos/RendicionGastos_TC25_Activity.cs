@@ -121,12 +121,12 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
                     // fnGrales. A title that matches none of them does nothing.
                     if (arg1.Item.TitleFormatted.ToString().Trim().ToUpper() == fnGrales.ItemFoto().ToString())
                     {
-                        Intent CapturaFotoActivity = new Intent(this, typeof(CapturaFoltoActivity_TC25));
-                        CapturaFotoActivity.PutExtra("clase", fnGrales.TipoRendicionGasto());
-                        CapturaFotoActivity.PutExtra("iduser", iduser);
-                        CapturaFotoActivity.PutExtra("RendicionGasto", "SI");
-                        CapturaFotoActivity.PutExtra("idsessionrelaciontiendagrupo", idsessionrelaciontiendagrupo);
-                        StartActivity(CapturaFotoActivity);
+                        Intent capturaFotoActivity = new Intent(this, typeof(CapturaFoltoActivity_TC25));
+                        capturaFotoActivity.PutExtra("clase", fnGrales.TipoRendicionGasto());
+                        capturaFotoActivity.PutExtra("iduser", iduser);
+                        capturaFotoActivity.PutExtra("RendicionGasto", "SI");
+                        capturaFotoActivity.PutExtra("idsessionrelaciontiendagrupo", idsessionrelaciontiendagrupo);
+                        StartActivity(capturaFotoActivity);
                     }
                     if (arg1.Item.TitleFormatted.ToString().Trim().ToUpper() == fnGrales.ItemObservacion().ToString())
                     {
@@ -226,10 +226,10 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
             // So the first store's route, km and state load without the worker touching the
             // spinner.
             spinner.ItemSelected += (sender1, e1) => {
-                var spinner1 = e1.View;
+                var vistaSeleccionada = e1.View;
                 Spinner selectedSpinner = sender1 as Spinner;
 
-                ((TextView)spinner1).SetTextColor(Color.Black);
+                ((TextView)vistaSeleccionada).SetTextColor(Color.Black);
                 objTienda = (object)selectedSpinner.GetItemAtPosition(e1.Position);
                 _tienda = objTienda.ToString();
                 // The store key is the spinner text before the first '-', trimmed. For example,
@@ -637,11 +637,11 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
             dialog.SetMessage(mensaje);
             dialog.SetNegativeButton("Cerrar", (senderAlert1, args1) =>
             {
-                Intent MenuActivity = new Intent(this, typeof(CronogramaActivity));
-                MenuActivity.PutExtra("iduser", iduser);
-                MenuActivity.PutExtra("tipo", tipo);
-                MenuActivity.PutExtra("perfil", perfil);
-                StartActivity(MenuActivity);
+                Intent cronogramaActivity = new Intent(this, typeof(CronogramaActivity));
+                cronogramaActivity.PutExtra("iduser", iduser);
+                cronogramaActivity.PutExtra("tipo", tipo);
+                cronogramaActivity.PutExtra("perfil", perfil);
+                StartActivity(cronogramaActivity);
                 // FinishAffinity closes this task's activities, so back from the schedule cannot
                 // reopen this report.
                 FinishAffinity();
@@ -658,11 +658,11 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
         public void NuevaInstancia()
         {
             //CODIGO PARA VOLVER A LA ACTIVIDAD PRINCIPAL
-            Intent MenuActivity = new Intent(this, typeof(CronogramaActivity));
-            MenuActivity.PutExtra("iduser", iduser);
-            MenuActivity.PutExtra("tipo", tipo);
-            MenuActivity.PutExtra("perfil", perfil);
-            StartActivity(MenuActivity);
+            Intent cronogramaActivity = new Intent(this, typeof(CronogramaActivity));
+            cronogramaActivity.PutExtra("iduser", iduser);
+            cronogramaActivity.PutExtra("tipo", tipo);
+            cronogramaActivity.PutExtra("perfil", perfil);
+            StartActivity(cronogramaActivity);
             FinishAffinity();
         }
     }
