@@ -191,11 +191,11 @@ namespace com.dalviren.consumomasivo
             dialog.Show();
         }
 
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             var builder = new AlertDialog.Builder(this);
             builder.SetTitle("Información");
-            builder.SetMessage(error.ToString());
+            builder.SetMessage(mensaje.ToString());
 
             builder.SetNegativeButton("Cerrar", delegate (object senderAlert, DialogClickEventArgs args) { return; });
 

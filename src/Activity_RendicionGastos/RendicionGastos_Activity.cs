@@ -650,11 +650,11 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
             dialog.Show();
         }
 
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             AlertDialog.Builder dialogo = new AlertDialog.Builder(this);
             dialogo.SetTitle("Información");
-            dialogo.SetMessage(error.ToString());
+            dialogo.SetMessage(mensaje.ToString());
             dialogo.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
             });

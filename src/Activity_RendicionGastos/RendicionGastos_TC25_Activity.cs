@@ -612,11 +612,11 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
             dialogAbout.Show();
         }
 
-        public void AvisoInformacion(string error)
+        public void AvisoInformacion(string mensaje)
         {
             Android.App.AlertDialog.Builder dialog = new AlertDialog.Builder(this);
             dialog.SetTitle("Información");
-            dialog.SetMessage(error.ToString());
+            dialog.SetMessage(mensaje.ToString());
             dialog.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
 
