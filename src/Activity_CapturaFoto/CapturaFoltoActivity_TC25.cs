@@ -462,9 +462,8 @@ namespace com.dalviren.consumomasivo.Activity_CapturaFoto
                 App.bitmap = BitmapHelpers.LoadAndResizeBitmap(App._file.Path, width, height);
                 if (App.bitmap != null)
                 {
-                    Java.IO.File myFile = App._file;
                     // The stored bytes come from the file on disk, not from the resized bitmap.
-                    byte[] bitMapData = fgral.Imagen_A_Bytes(myFile.Path.ToString());
+                    byte[] bitMapData = fgral.Imagen_A_Bytes(App._file.Path.ToString());
 
                     nombreArchivo.Text = nombreFile;
                     if (rendiciongasto == "SI")

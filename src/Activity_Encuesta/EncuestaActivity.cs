@@ -80,8 +80,7 @@ namespace com.dalviren.consumomasivo.Activity_Encuesta
 
             ActionBar.SetDisplayShowHomeEnabled(false);
             ActionBar.SetDisplayShowTitleEnabled(true);
-            ColorDrawable colorDrawable = new ColorDrawable(Color.ParseColor("#FF8200"));
-            ActionBar.SetBackgroundDrawable(colorDrawable);
+            ActionBar.SetBackgroundDrawable(new ColorDrawable(Color.ParseColor("#FF8200")));
             ActionBar.SetDisplayHomeAsUpEnabled(true);
 
             base.OnCreate(savedInstanceState);
@@ -129,8 +128,7 @@ namespace com.dalviren.consumomasivo.Activity_Encuesta
 
             MenuInflater.Inflate(Resource.Menu.menufmgosa, menu);
 
-            var item = menu.FindItem(Resource.Id.menu_pais);
-            item.SetIcon(idbandera);
+            menu.FindItem(Resource.Id.menu_pais).SetIcon(idbandera);
 
             return base.OnCreateOptionsMenu(menu);
         }

@@ -364,8 +364,7 @@ namespace com.dalviren.consumomasivo.Activity_Login
                                     cronogramaActivity.PutExtra("tipo", this.tipo.ToString());
                                     cronogramaActivity.PutExtra("perfil", entidadUsuario.perfil.ToString());
                                     StartActivity(cronogramaActivity);
-                                    Activity activity1 = this;
-                                    activity1.FinishAffinity();
+                                    FinishAffinity();
                                 }
                                 else
                                 {

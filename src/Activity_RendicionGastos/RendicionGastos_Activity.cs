@@ -259,9 +259,7 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
             {
                 var spinner = (Spinner)sender1;
 
-                View v = e1.View;
-
-                ((TextView)v).SetTextColor(Color.Black);
+                ((TextView)e1.View).SetTextColor(Color.Black);
 
                 objTienda = spinner.GetItemAtPosition(e1.Position);
                 _tienda = objTienda.ToString();
