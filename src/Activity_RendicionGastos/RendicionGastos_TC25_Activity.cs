@@ -230,7 +230,7 @@ namespace com.dalviren.consumomasivo.Activity_RendicionGastos
                 Spinner selectedSpinner = sender1 as Spinner;
 
                 ((TextView)vistaSeleccionada).SetTextColor(Color.Black);
-                objTienda = (object)selectedSpinner.GetItemAtPosition(e1.Position);
+                objTienda = selectedSpinner.GetItemAtPosition(e1.Position);
                 _tienda = objTienda.ToString();
                 // The store key is the spinner text before the first '-', trimmed. For example,
                 // "0452 - Centro" gives "0452". Every lookup for this store uses that key together
