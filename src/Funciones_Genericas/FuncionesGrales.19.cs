@@ -1,6 +1,0 @@
-namespace com.dalviren.consumomasivo.Funciones_Genericas
-{
-    public partial class FuncionesGrales
-    {
-    }
-}
