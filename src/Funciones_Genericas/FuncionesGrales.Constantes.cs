@@ -1332,17 +1332,17 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
                 //Borro las categorias dependiendo de la campaña, la cadena y el local
-                IList<EntidadRelevaCat2> Movimientos = db.Table<EntidadRelevaCat2>().Where(z => z.IdCampaña == campania && z.IdCadena == cadena && z.IdLocal == local).ToList();
-                if (Movimientos.Count > 0)
+                IList<EntidadRelevaCat2> Categorias = db.Table<EntidadRelevaCat2>().Where(z => z.IdCampaña == campania && z.IdCadena == cadena && z.IdLocal == local).ToList();
+                if (Categorias.Count > 0)
                 {
-                    foreach (var item in Movimientos)
+                    foreach (var item in Categorias)
                     {
                         db.Delete(item);
                     }
 
                     //Verifico si pudimos o no eliminar las categorias para el control de borrado
-                    IList<EntidadRelevaCat2> Movimientoslist = db.Table<EntidadRelevaCat2>().Where(z => z.IdCampaña == campania && z.IdCadena == cadena && z.IdLocal == local).ToList();
-                    if (Movimientoslist.Count > 0)
+                    IList<EntidadRelevaCat2> Categoriaslist = db.Table<EntidadRelevaCat2>().Where(z => z.IdCampaña == campania && z.IdCadena == cadena && z.IdLocal == local).ToList();
+                    if (Categoriaslist.Count > 0)
                     {
                         return "No se pudieron eliminar las categorias, intente nuevamente traer las categorias.";
                     }

@@ -264,11 +264,11 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
                 IList<EntidadEncuestaCabecera> lstEncuesta;
-                // Despite its name this variable holds vOrden plus one, which together with "<"
+                // This variable holds vOrden plus one, which together with "<"
                 // makes the comparison inclusive.
-                var siguientemenosuno = Convert.ToInt32(vOrden) + 1;
+                var ordenmasuno = Convert.ToInt32(vOrden) + 1;
                 IList<EntidadEncuestaDetalle> lstDetalle = db.Table<EntidadEncuestaDetalle>().ToList();
-                lstEncuesta = db.Table<EntidadEncuestaCabecera>().Where(z => z.Orden < siguientemenosuno && z.Aplica==aplica).OrderByDescending(z => z.Orden).ToList();
+                lstEncuesta = db.Table<EntidadEncuestaCabecera>().Where(z => z.Orden < ordenmasuno && z.Aplica==aplica).OrderByDescending(z => z.Orden).ToList();
                 foreach (var item in lstEncuesta)
                 {
                     return new EntidadEncuestaCabeceraDetalle()

@@ -28,7 +28,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // Convert.ToInt32 throws on text that is not numeric, and it turns a null vOrden
                 // into 0. Example: vOrden "5" (shown Orden 6) gives 6, so the highest Orden below 6
                 // is taken.
-                int siguientemenosuno = Convert.ToInt32(vOrden) + 1;
+                int ordenmasuno = Convert.ToInt32(vOrden) + 1;
 
                 #region "LISTADOS DE PICKING"
 
@@ -52,7 +52,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // The list is sorted by descending Orden, so the first item below the
                         // threshold is the previous one. If two items share that Orden,
                         // FirstOrDefault takes the first of them in the descending order.
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -74,7 +74,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector))
                        .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -95,7 +95,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                        .OrderByDescending(z => z.Orden).ToList();
 
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -133,7 +133,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != ""))
                             .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -151,7 +151,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Descripcion.Contains(busqueda))
                             .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -169,7 +169,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -186,7 +186,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // across every list in this method.
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -214,7 +214,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante)
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -230,7 +230,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Descripcion.Contains(busqueda))
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -248,7 +248,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Sector.Contains(sector))
                            .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -266,7 +266,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -293,7 +293,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado)
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -310,7 +310,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Descripcion.Contains(busqueda))
                                 .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -328,7 +328,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -344,7 +344,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -378,7 +378,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote))
                                .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -397,7 +397,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote) && z.Descripcion.Contains(busqueda))
                                   .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -438,7 +438,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                    .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -453,7 +453,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.Descripcion.Contains(busqueda) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                     .OrderByDescending(z => z.Orden).ToList();
 
-                            aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                            aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                             if (aux != null)
                                 aux.Contador = aux1.Count().ToString();
                             else
@@ -472,7 +472,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.Sector.Contains(sector))
                          .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else
@@ -487,7 +487,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.CodEmpre == codempre)
                          .OrderByDescending(z => z.Orden).ToList();
 
-                        aux = aux1.Where(z => z.Orden < siguientemenosuno).FirstOrDefault();
+                        aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
                             aux.Contador = aux1.Count().ToString();
                         else

@@ -239,10 +239,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // throws and the message is returned.
                 bProveedor = proveedor.Split('-')[0].Trim();
 
-                var tableInfo = db.Table<EntidadEncuestaResultado>();
+                var table = db.Table<EntidadEncuestaResultado>();
                 // One row per sample, header and supplier code; saving again only replaces the
                 // chosen detail id.
-                query = tableInfo.Where(z => z.Muestra == muestra && z.IdEncuesta == idBitacoraCabecera && z.IdProveedor==bProveedor).FirstOrDefault();
+                query = table.Where(z => z.Muestra == muestra && z.IdEncuesta == idBitacoraCabecera && z.IdProveedor==bProveedor).FirstOrDefault();
 
                 var entidad = GetCronogramaPorMuestra(muestra);
                 
@@ -296,10 +296,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // returned instead of "OK".
                 bEncuesta = encuesta.Split('.')[1].Trim();
 
-                var tableInfo = db.Table<EntidadEncuestaResultado>();
+                var table = db.Table<EntidadEncuestaResultado>();
                 // One row per sample, header and survey number; saving again only replaces the
                 // chosen detail id.
-                query = tableInfo.Where(z => z.Muestra == muestra && z.IdEncuesta == idEncuestaCabecera && z.NroEncuesta==bEncuesta).FirstOrDefault();
+                query = table.Where(z => z.Muestra == muestra && z.IdEncuesta == idEncuestaCabecera && z.NroEncuesta==bEncuesta).FirstOrDefault();
 
                 // The schedule row is only read on insert; if it is null, the initializer throws
                 // and nothing is saved.

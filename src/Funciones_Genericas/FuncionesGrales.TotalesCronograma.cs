@@ -299,13 +299,13 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // The reason arrives as display text "code - description"; only the part
                     // before the first dash is used to look up whether it needs a quantity.
                     string[] m = (motivo.ToString().Split('-'));
-                    bool vCantidad = VerificarCantidadMotivo(m[0].ToString().Trim());
+                    bool requiereCantidad = VerificarCantidadMotivo(m[0].ToString().Trim());
                     EntidadMovimientos resultado = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == muestra
                         && z.CodigoEan == gtin).FirstOrDefault();
                     if (resultado != null)
                     {
                         ClearValores(resultado);
-                        if (vCantidad)
+                        if (requiereCantidad)
                         { 
                             // A reason that requires a quantity is rejected on null or empty
                             // quantity, after the values were already cleared in memory but before
@@ -319,12 +319,12 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // and then the reason checkboxes of the whole sample are reset.
                         if(resultado.checkMultiMotivo=="1")
                         {                            
-                            ActualizarMotivo(resultado, m, vCantidad, true, cantidad);
+                            ActualizarMotivo(resultado, m, requiereCantidad, true, cantidad);
                             ClearChkMotivos(muestra);
                         }
                         else
                             {
-                                ActualizarMotivo(resultado, m, vCantidad, false, cantidad);
+                                ActualizarMotivo(resultado, m, requiereCantidad, false, cantidad);
                             }
                         return "OK";
                     }

@@ -103,8 +103,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // Convert.ToInt32 throws on a non-numeric local id. The catch below then
                     // returns the list with Error set.
                     Entidades.EntidadLocal local = GetLocal(Convert.ToInt32(cronograma.IdLocaL));
-                    Entidades.EntidadEncuestaCabecera maximo = GetMinimoItemCabecera(local.IDTAMANIO);
-                    int cantidadCabeceras = GetTotalEncuestaCabecera(maximo.Aplica);
+                    Entidades.EntidadEncuestaCabecera cabecera = GetMinimoItemCabecera(local.IDTAMANIO);
+                    int cantidadCabeceras = GetTotalEncuestaCabecera(cabecera.Aplica);
                     int cantidadEncuestas = Convert.ToInt32(local.ENCUESTAS);
                     // A local whose required survey count is zero passes without checking answers.
                     lstValidacion.Encuesta = cantidadEncuestas != 0 ? GetCantidadEncuestasXLocal(cronograma, cantidadCabeceras, cantidadEncuestas).ToList().Count() == 0 ? "OK" : "Hay preguntas no contestadas en las encuestas." : lstValidacion.Encuesta = "OK";
@@ -136,27 +136,27 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         /// </summary>
         public void ProcesarMultimotivos(string gtin, bool chk, string muestra)
         {
-            SQLite.SQLiteConnection tablas = contexto.CreateDB();
+            SQLite.SQLiteConnection conexion = contexto.CreateDB();
             try
             {
                 // The code is trimmed so that surrounding spaces do not stop it matching the
                 // stored EAN.
                 string codigo = gtin.Trim();
-                Entidades.EntidadMovimientos movimiento = tablas.Table<Entidades.EntidadMovimientos>().Where(z => (z.CodigoEan == codigo && z.IdMuestra == muestra)).FirstOrDefault();
+                Entidades.EntidadMovimientos movimiento = conexion.Table<Entidades.EntidadMovimientos>().Where(z => (z.CodigoEan == codigo && z.IdMuestra == muestra)).FirstOrDefault();
                 if(movimiento != null)
                 { 
                     if (chk)
                         movimiento.checkMultiMotivo = "1";
                     else
                         movimiento.checkMultiMotivo = "0";
-                    tablas.Update(movimiento);
+                    conexion.Update(movimiento);
                 } 
                
             }
             catch (Exception)
             {
             }
-            finally { tablas.Close(); tablas.Dispose(); GC.Collect(); }
+            finally { conexion.Close(); conexion.Dispose(); GC.Collect(); }
         }
 
 
