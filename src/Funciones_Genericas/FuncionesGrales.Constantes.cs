@@ -51,7 +51,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         /// <summary>
         /// Obtiene la posicion en la lista del motivo ingresado
         /// </summary>
-        public int GetPosicion(List<string> levels, string motivoIngresado)
+        public int GetPosicion(List<string> motivos, string motivoIngresado)
         {
             // Entries are expected as "ID - DETALLE", as built by GetMotivosRALLEVAN and
             // GetIdMotivoRALLEVAN. Only the text before the first '-' is compared, trimmed, so "12 -
@@ -59,12 +59,12 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             // "not selectable" whatever the cause.
             try
             { 
-                for (int i = 0; i < levels.Count; i++)
+                for (int i = 0; i < motivos.Count; i++)
                 {
                     // The match is exact and case-sensitive, and motivoIngresado is not trimmed. "
                     // 12" never matches "12". The first matching index wins if two entries share
                     // an ID.
-                    if (levels[i].ToString().Split('-')[0].Trim() == motivoIngresado)
+                    if (motivos[i].ToString().Split('-')[0].Trim() == motivoIngresado)
                     {
                         return i;
                     }

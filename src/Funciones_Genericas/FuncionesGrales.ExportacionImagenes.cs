@@ -23,58 +23,58 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             lista.muestra = muestra;
             lista.cantidadEncuestas = cantidadEncuestas;
 
-            CronogramaMobile c = new CronogramaMobile();
+            CronogramaMobile cronogramaMobile = new CronogramaMobile();
 
             #region CRONOGRAMA
-            EntidadCronograma s = GetCronogramaPorMuestra(muestra);
+            EntidadCronograma cronograma = GetCronogramaPorMuestra(muestra);
             // Only the first pass is enabled here, because the second menu's description is null.
             // The schedule is then sent with the EstadoDALVIREN state.
             if (GetFuncionesXPerfilFuncion(MenuReleva1()).Descripcion == MenuReleva1() && GetFuncionesXPerfilFuncion(MenuReleva2()).Descripcion == null)
             {
-                c.IdCadena = s.IdCadena;
-                c.IdGrupo = s.IdGrupo;
-                c.IdLocaL = s.IdLocaL;
-                c.Campania = s.Campania;
-                c.DesCadena = s.DesCadena;
-                c.DescLocal = s.DescLocal;
-                c.Muestra = s.Muestra;
-                c.Estado = EstadoDALVIREN();
-                c.Fecha_Relgs1 = s.Fecha_Relgs1;
+                cronogramaMobile.IdCadena = cronograma.IdCadena;
+                cronogramaMobile.IdGrupo = cronograma.IdGrupo;
+                cronogramaMobile.IdLocaL = cronograma.IdLocaL;
+                cronogramaMobile.Campania = cronograma.Campania;
+                cronogramaMobile.DesCadena = cronograma.DesCadena;
+                cronogramaMobile.DescLocal = cronograma.DescLocal;
+                cronogramaMobile.Muestra = cronograma.Muestra;
+                cronogramaMobile.Estado = EstadoDALVIREN();
+                cronogramaMobile.Fecha_Relgs1 = cronograma.Fecha_Relgs1;
             }
             if (GetFuncionesXPerfilFuncion(MenuReleva1()).Descripcion == MenuReleva1()
                 && GetFuncionesXPerfilFuncion(MenuReleva2()).Descripcion == MenuReleva2())
             {
                 // && binds tighter than ||, so this reads as "first pass finished" OR "first pass
                 // closed AND second pass started".
-                if (s.EstadoPrimerRelevamiento == EstadoRelevaFinalizado() ||
-                    s.EstadoPrimerRelevamiento == EstadoRelevaCerrado() && s.EstadoSegundoRelevamiento == EstadoRelevaIniciado())
+                if (cronograma.EstadoPrimerRelevamiento == EstadoRelevaFinalizado() ||
+                    cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado() && cronograma.EstadoSegundoRelevamiento == EstadoRelevaIniciado())
                 {
-                    c.IdCadena = s.IdCadena;
-                    c.IdGrupo = s.IdGrupo;
-                    c.IdLocaL = s.IdLocaL;
-                    c.Campania = s.Campania;
-                    c.DesCadena = s.DesCadena;
-                    c.DescLocal = s.DescLocal;
-                    c.Muestra = s.Muestra;
-                    c.Estado = EstadoReleva1();
-                    c.Fecha_Relgs1 = s.Fecha_Relgs1;
+                    cronogramaMobile.IdCadena = cronograma.IdCadena;
+                    cronogramaMobile.IdGrupo = cronograma.IdGrupo;
+                    cronogramaMobile.IdLocaL = cronograma.IdLocaL;
+                    cronogramaMobile.Campania = cronograma.Campania;
+                    cronogramaMobile.DesCadena = cronograma.DesCadena;
+                    cronogramaMobile.DescLocal = cronograma.DescLocal;
+                    cronogramaMobile.Muestra = cronograma.Muestra;
+                    cronogramaMobile.Estado = EstadoReleva1();
+                    cronogramaMobile.Fecha_Relgs1 = cronograma.Fecha_Relgs1;
                 }
                 else
                 {
-                    c.IdCadena = s.IdCadena;
-                    c.IdGrupo = s.IdGrupo;
-                    c.IdLocaL = s.IdLocaL;
-                    c.Campania = s.Campania;
-                    c.DesCadena = s.DesCadena;
-                    c.DescLocal = s.DescLocal;
-                    c.Muestra = s.Muestra;
-                    c.Estado = EstadoDALVIREN();
-                    c.Fecha_Relgs1 = s.Fecha_Relgs1;
+                    cronogramaMobile.IdCadena = cronograma.IdCadena;
+                    cronogramaMobile.IdGrupo = cronograma.IdGrupo;
+                    cronogramaMobile.IdLocaL = cronograma.IdLocaL;
+                    cronogramaMobile.Campania = cronograma.Campania;
+                    cronogramaMobile.DesCadena = cronograma.DesCadena;
+                    cronogramaMobile.DescLocal = cronograma.DescLocal;
+                    cronogramaMobile.Muestra = cronograma.Muestra;
+                    cronogramaMobile.Estado = EstadoDALVIREN();
+                    cronogramaMobile.Fecha_Relgs1 = cronograma.Fecha_Relgs1;
                 }
             }
-            // Always assigned. If neither profile branch matched, c is sent with its default
-            // fields.
-            lista.Mobile_Cronograma = c;
+            // Always assigned. If neither profile branch matched, cronogramaMobile is sent with its
+            // default fields.
+            lista.Mobile_Cronograma = cronogramaMobile;
             #endregion
             #region MOVIMIENTOS
             if (GetFuncionesXPerfilFuncion(MenuReleva1()).Descripcion == MenuReleva1() ||
@@ -132,8 +132,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             if (GetFuncionesXPerfilFuncion(MenuFrenteCategoria()).Descripcion == MenuFrenteCategoria())
             {
                 IList<ViewCategoria> viewCat2 = new List<ViewCategoria>();
-                IList<EntidadRelevaCat2> r = GetRelevaCategoria(s);
-                foreach (EntidadRelevaCat2 cat in r)
+                IList<EntidadRelevaCat2> categorias = GetRelevaCategoria(cronograma);
+                foreach (EntidadRelevaCat2 cat in categorias)
                 {
                     ViewCategoria view = new ViewCategoria();
                     view.IDCAMPAÑA = cat.IdCampaña.ToString();
@@ -158,11 +158,11 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
                     // Rows are grouped by survey number, so one header is built per survey. For
                     // example, 7 answer rows across 2 surveys give 2 headers.
-                    var x = bitacoraCabecera.GroupBy(g => new { g.NroEncuesta }).Select(g => new { g.Key, count = g.Count() }).ToList(); 
+                    var encuestas = bitacoraCabecera.GroupBy(g => new { g.NroEncuesta }).Select(g => new { g.Key, count = g.Count() }).ToList(); 
 
                 if (bitacoraCabecera != null)
                 {
-                    foreach (var vc in x)
+                    foreach (var vc in encuestas)
                     {
                         
                         // The header takes its ids from the first stored row of that survey. Every
@@ -179,11 +179,11 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         view.COMENTARIO = string.Empty;
                         listaVCabecera.Add(view);
 
-                       var asd = GetBitacoraResultadoXEncuesta(vc.Key.NroEncuesta,muestra);
+                       var respuestas = GetBitacoraResultadoXEncuesta(vc.Key.NroEncuesta,muestra);
 
                         // One detail entry is added per answer row of the survey, and all of them
                         // share the header id from bitacoraCabecera1.
-                        foreach (var cab in asd)
+                        foreach (var cab in respuestas)
                         {
                             ViewDetalleBitacora viewx = new ViewDetalleBitacora();
                             viewx.IDCABECERA = bitacoraCabecera1.Id.ToString();

@@ -20,7 +20,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var aux = new EntidadMovimientos();
             // The finally block closes and disposes this connection on every return and on a
             // rethrown exception, so it must not be kept past this call.
-            var conGob = contexto.CreateDB();
+            var conexion = contexto.CreateDB();
 
             try
             {
@@ -45,7 +45,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         // The query result is loaded into memory once. The position lookup and the
                         // count below both use this same list.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido)
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido)
                        .OrderByDescending(z => z.Orden).ToList();
 
 
@@ -71,7 +71,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
                         // Sector uses a substring match, so a short sector text can match several
                         // sectors.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.Sector.Contains(sector))
                        .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -91,7 +91,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
                         // The company code must match exactly, unlike the substring match used for
                         // sector.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.CodEmpre == codempre)
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noleido && z.CodEmpre == codempre)
                        .OrderByDescending(z => z.Orden).ToList();
 
 
@@ -130,7 +130,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         {
                             // Both the null check and the empty check are needed, because a
                             // missing value can be stored either way.
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != ""))
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != ""))
                             .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -148,7 +148,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         {
                             // Description matching is by substring. Whether it ignores case
                             // depends on how the query is translated.
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Descripcion.Contains(busqueda))
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Descripcion.Contains(busqueda))
                             .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -166,7 +166,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     else if (sector != string.Empty)
                     {
                         // The sector branch does not apply busqueda.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Sector.Contains(sector))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -184,7 +184,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         // This is an exact match on the company code. It is kept the same way
                         // across every list in this method.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.CodEmpre == codempre)
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == cCodigo || z.EstadoLectura == cCuasifaltante) && (z.CambioCodigo != null && z.CambioCodigo != "") && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
                         if (aux != null)
@@ -211,7 +211,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         if (busqueda == string.Empty)
                         {
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante)
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante)
                                 .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -227,7 +227,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         }
                         else
                         {
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Descripcion.Contains(busqueda))
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Descripcion.Contains(busqueda))
                                 .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -245,7 +245,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                     else if (sector != string.Empty)
                     {
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Sector.Contains(sector))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.Sector.Contains(sector))
                            .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -263,7 +263,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         // The company code filter in this list uses the same exact match as the
                         // other lists.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.CodEmpre == codempre)
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == faltante && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -290,7 +290,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         if (busqueda == string.Empty)
                         {
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado)
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado)
                                 .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -307,7 +307,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         }
                         else
                         {
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Descripcion.Contains(busqueda))
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Descripcion.Contains(busqueda))
                                 .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -325,7 +325,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                     else if (sector != string.Empty)
                     {
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Sector.Contains(sector))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.Sector.Contains(sector))
                           .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -341,7 +341,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                     else if (codempre != string.Empty)
                     {
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.CodEmpre == codempre)
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && z.EstadoLectura == noEncotrado && z.CodEmpre == codempre)
                              .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -375,7 +375,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         // The state columns are each compared with their own marker. A change to
                         // one of these markers changes which items fall in this list.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote))
                                .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -394,7 +394,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         // This is the same set of flags, further narrowed by a substring match on
                         // the description.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote) && z.Descripcion.Contains(busqueda))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoPrecio == precio || z.EstadoCuasifaltante == cantidad || z.EstadoFrenteProducto == frente || z.EstadoVencimiento == vencimiento || z.EstadoLote == lote) && z.Descripcion.Contains(busqueda))
                                   .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -435,7 +435,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         {
                             // Items that carry a code change are left out of this list, with or
                             // without a filter. They are shown in the code change list instead.
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == ""))
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                    .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -450,7 +450,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         }
                         else
                         {
-                            var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.Descripcion.Contains(busqueda) && (z.CambioCodigo == null || z.CambioCodigo == ""))
+                            var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && z.Descripcion.Contains(busqueda) && (z.CambioCodigo == null || z.CambioCodigo == ""))
                                     .OrderByDescending(z => z.Orden).ToList();
 
                             aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -469,7 +469,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
 
                         // As with no filter, items that carry a code change are left out.
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.Sector.Contains(sector))
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.Sector.Contains(sector))
                          .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -484,7 +484,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                     else if (codempre != string.Empty)
                     {
-                        var aux1 = conGob.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.CodEmpre == codempre)
+                        var aux1 = conexion.Table<EntidadMovimientos>().Where(z => z.IdMuestra == vMuestra && (z.EstadoLectura == leidos || z.EstadoLectura == cuasifaltante) && (z.CambioCodigo == null || z.CambioCodigo == "") && z.CodEmpre == codempre)
                          .OrderByDescending(z => z.Orden).ToList();
 
                         aux = aux1.Where(z => z.Orden < ordenmasuno).FirstOrDefault();
@@ -514,8 +514,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             finally
             {
-                conGob.Close();
-                conGob.Dispose();
+                conexion.Close();
+                conexion.Dispose();
                 // Collection is forced after every call, which adds a cost each time the user
                 // steps through the list.
                 GC.Collect();

@@ -62,22 +62,22 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // Only the first record matching sample and EAN is read and updated; duplicates
                 // for the same pair are left unchanged. The Relevamiento parameter is not used in
                 // the filter.
-                Entidades.EntidadMovimientos porta = items.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
-                if (porta != null)
+                Entidades.EntidadMovimientos movimiento = items.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
+                if (movimiento != null)
                 {
                     // Earlier values are cleared before the new read status, time and Quiebre are
                     // written, so the update holds only this scan's values.
-                    ClearValores(porta);
+                    ClearValores(movimiento);
                     // A record already marked with the Cuasifaltante status keeps it on a rescan;
                     // any other status becomes Leido.
-                    porta.EstadoLectura = porta.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
+                    movimiento.EstadoLectura = movimiento.EstadoLectura == Cuasifaltante() ? Cuasifaltante() : Leido();
                     // Time is stored as zero-padded 24-hour "HH:mm", e.g. 9:05 becomes "09:05".
                     // Hour and minute come from one DateTime.Now read.
-                    porta.LecturaHora = DateTime.Now.ToString("HH':'mm");
-                    porta.Quiebre = QuiebreNo();
-                    db.Update(porta);
+                    movimiento.LecturaHora = DateTime.Now.ToString("HH':'mm");
+                    movimiento.Quiebre = QuiebreNo();
+                    db.Update(movimiento);
                 }
-                return porta;
+                return movimiento;
             }
             catch
             {
@@ -97,18 +97,18 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
                 var items = db.Table<Entidades.EntidadMovimientos>();
-                Entidades.EntidadMovimientos porta = items.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
-                if (porta != null)
+                Entidades.EntidadMovimientos movimiento = items.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
+                if (movimiento != null)
                 {
                     // Unlike GetMovimientoPorGtin, this overwrites any prior status with Leido and
                     // blanks submotive and stock instead of calling ClearValores.
-                    porta.EstadoLectura = Leido();
-                    porta.LecturaHora = DateTime.Now.ToString("HH':'mm");
-                    porta.IdSubmotivo = "";
-                    porta.Stock = "";
-                    db.Update(porta);
+                    movimiento.EstadoLectura = Leido();
+                    movimiento.LecturaHora = DateTime.Now.ToString("HH':'mm");
+                    movimiento.IdSubmotivo = "";
+                    movimiento.Stock = "";
+                    db.Update(movimiento);
                 }
-                return porta;
+                return movimiento;
             }
             catch
             {
@@ -172,11 +172,11 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 var items = db.Table<Entidades.EntidadMovimientos>();
                 // Counts records of the sample whose EstadoLectura equals estado exactly; ToList
                 // never returns null, so the count is 0 when none match.
-                List<Entidades.EntidadMovimientos> porta = items.Where(z => z.IdMuestra == muestra && z.EstadoLectura == estado).ToList();
-                if (porta != null)
+                List<Entidades.EntidadMovimientos> movimientos = items.Where(z => z.IdMuestra == muestra && z.EstadoLectura == estado).ToList();
+                if (movimientos != null)
                 {
                     db.Dispose();
-                    return porta.Count();
+                    return movimientos.Count();
                 }
                 return 0;
             }
@@ -201,10 +201,10 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 string segundoReleva = SegundoRelevamiento();
                 var items = db.Table<Entidades.EntidadMovimientos>();
                 // Counts only records marked for the second audit round.
-                List<Entidades.EntidadMovimientos> porta = items.Where(z => z.IdMuestra == muestra && z.Releva == segundoReleva).ToList();
-                if (porta != null)
+                List<Entidades.EntidadMovimientos> movimientos = items.Where(z => z.IdMuestra == muestra && z.Releva == segundoReleva).ToList();
+                if (movimientos != null)
                 {
-                    return porta.Count();
+                    return movimientos.Count();
                 }
                 return 0;
             }

@@ -298,8 +298,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 {
                     // The reason arrives as display text "code - description"; only the part
                     // before the first dash is used to look up whether it needs a quantity.
-                    string[] m = (motivo.ToString().Split('-'));
-                    bool requiereCantidad = VerificarCantidadMotivo(m[0].ToString().Trim());
+                    string[] partesMotivo = (motivo.ToString().Split('-'));
+                    bool requiereCantidad = VerificarCantidadMotivo(partesMotivo[0].ToString().Trim());
                     EntidadMovimientos resultado = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == muestra
                         && z.CodigoEan == gtin).FirstOrDefault();
                     if (resultado != null)
@@ -319,12 +319,12 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // and then the reason checkboxes of the whole sample are reset.
                         if(resultado.checkMultiMotivo=="1")
                         {                            
-                            ActualizarMotivo(resultado, m, requiereCantidad, true, cantidad);
+                            ActualizarMotivo(resultado, partesMotivo, requiereCantidad, true, cantidad);
                             ClearChkMotivos(muestra);
                         }
                         else
                             {
-                                ActualizarMotivo(resultado, m, requiereCantidad, false, cantidad);
+                                ActualizarMotivo(resultado, partesMotivo, requiereCantidad, false, cantidad);
                             }
                         return "OK";
                     }

@@ -19,7 +19,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 string vFrente = FrenteProducto();
                 string vCantidad = Cuasifaltante();
                 string vLote = Lote();
-                string vvencimietno = Vencimiento();
+                string vVencimiento = Vencimiento();
                 Entidades.EntidadCronograma cronograma = GetCronogramaPorMuestra(muestra);
                 // Every field but Bitacora starts as an empty string, so none is null if an
                 // exception stops validation part way through. No check below covers the log, so
@@ -53,7 +53,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     lstValidacion.MovimientosPrecios = GetMovimientosXFrenteCantidadPrecio(muestra).ToList().Where(z => z.EstadoPrecio == vPrecio && z.Precio == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren PRECIO.";
                     lstValidacion.MovimientosFrentes = GetMovimientosXFrenteCantidadPrecio(muestra).ToList().Where(z => z.EstadoFrenteProducto == vFrente && z.Frente == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren FRENTE POR PRODUCTO.";
                     lstValidacion.MovimientosLotes = GetMovimientosXFrenteCantidadPrecio(muestra).ToList().Where(z => z.EstadoLote == vLote && z.Lote == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren LOTE.";
-                    lstValidacion.MovimientosVencimientos = GetMovimientosXFrenteCantidadPrecio(muestra).ToList().Where(z => z.EstadoVencimiento == vvencimietno && z.Vencimiento == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren VENCIMIENTO.";
+                    lstValidacion.MovimientosVencimientos = GetMovimientosXFrenteCantidadPrecio(muestra).ToList().Where(z => z.EstadoVencimiento == vVencimiento && z.Vencimiento == string.Empty).ToList().Count() == 0 ? "OK" : "Hay Gtines que requieren VENCIMIENTO.";
                 }
                 else
                 {
