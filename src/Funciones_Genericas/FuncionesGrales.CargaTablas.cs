@@ -35,8 +35,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                      // If no user has this id, FirstOrDefault returns null and reading Login
                      // throws. The catch below turns that into an empty string, so callers cannot
                      // tell "no user" apart from a database error.
-                     var usuario = con.Table<EntidadUsuario>().Where(z => z.idUser == midUser).FirstOrDefault().Login;
-                     return usuario;
+                     return con.Table<EntidadUsuario>().Where(z => z.idUser == midUser).FirstOrDefault().Login;
                     }
                     else
                     {
@@ -81,157 +80,128 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // Table names are fixed literals and are quoted, so none of them comes from
                     // input. A new entity table must be added here by hand, or its rows survive a
                     // reset.
-                    var tr = con.CreateCommand("drop table 'EntidadMotivosAnteriores'");
-                    tr.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadMotivosAnteriores'").ExecuteNonQuery();
                 }
 
                 if (ExisteTabla("EntidadPais"))
                 {
-                    var t4 = con.CreateCommand("drop table 'EntidadPais'");
-                    t4.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadPais'").ExecuteNonQuery();
                 }
 
                 if (ExisteTabla("EntidadUsuario"))
                 {
-                    var t5 = con.CreateCommand("drop table 'EntidadUsuario'");
-                    t5.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadUsuario'").ExecuteNonQuery();
                 }
 
                 if (ExisteTabla("EntidadCronograma"))
                 {
-                    var t6 = con.CreateCommand("drop table 'EntidadCronograma'");
-                    t6.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadCronograma'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadEstado"))
                 {
-                    var t7 = con.CreateCommand("drop table 'EntidadEstado'");
-                    t7.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadEstado'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadFunciones"))
                 {
-                    var t9 = con.CreateCommand("drop table 'EntidadFunciones'");
-                    t9.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadFunciones'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadFuncionesAsignadas"))
                 {
-                    var t10 = con.CreateCommand("drop table 'EntidadFuncionesAsignadas'");
-                    t10.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadFuncionesAsignadas'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadMovimientos"))
                 {
-                    var t11 = con.CreateCommand("drop table 'EntidadMovimientos'");
-                    t11.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadMovimientos'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadMotivos"))
                 {
-                    var t12 = con.CreateCommand("drop table 'EntidadMotivos'");
-                    t12.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadMotivos'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadCuasifaltante"))
                 {
-                    var t13 = con.CreateCommand("drop table 'EntidadCuasifaltante'");
-                    t13.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadCuasifaltante'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadImagenes"))
                 {
-                    var t14 = con.CreateCommand("drop table 'EntidadImagenes'");
-                    t14.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadImagenes'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadPrecio"))
                 {
-                    var t15 = con.CreateCommand("drop table 'EntidadPrecio'");
-                    t15.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadPrecio'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadEncuestaCabecera"))
                 {
-                    var t16 = con.CreateCommand("drop table 'EntidadEncuestaCabecera'");
-                    t16.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadEncuestaCabecera'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadEncuestaDetalle"))
                 {
-                    var t17 = con.CreateCommand("drop table 'EntidadEncuestaDetalle'");
-                    t17.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadEncuestaDetalle'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadFrenteProducto"))
                 {
-                    var t18 = con.CreateCommand("drop table 'EntidadFrenteProducto'");
-                    t18.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadFrenteProducto'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadRelevaCat2"))
                 {
-                    var t19 = con.CreateCommand("drop table 'EntidadRelevaCat2'");
-                    t19.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadRelevaCat2'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadLstDetCronograma"))
                 {
-                    var t20 = con.CreateCommand("drop table 'EntidadLstDetCronograma'");
-                    t20.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadLstDetCronograma'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadCadenaProveedor"))
                 {
-                    var t21 = con.CreateCommand("drop table 'EntidadCadenaProveedor'");
-                    t21.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadCadenaProveedor'").ExecuteNonQuery();
                 }
                 //Resultados
                 if (ExisteTabla("EntidadEncuestaResultado"))
                 {
-                    var t22 = con.CreateCommand("drop table 'EntidadEncuestaResultado'");
-                    t22.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadEncuestaResultado'").ExecuteNonQuery();
                 }
 
                 //Resultados
                 if (ExisteTabla("EntidadEncuestaResultadoObservacion"))
                 {
-                    var t23 = con.CreateCommand("drop table 'EntidadEncuestaResultadoObservacion'");
-                    t23.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadEncuestaResultadoObservacion'").ExecuteNonQuery();
                 }
 
                 if (ExisteTabla("EntidadMascara"))
                 {
-                         var t24 = con.CreateCommand("drop table 'EntidadMascara'");
-                         t24.ExecuteNonQuery();
+                         con.CreateCommand("drop table 'EntidadMascara'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadVencimiento"))
                 {
-                    var t25 = con.CreateCommand("drop table 'EntidadVencimiento'");
-                    t25.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadVencimiento'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadLote"))
                 {
-                    var t26 = con.CreateCommand("drop table 'EntidadLote'");
-                    t26.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadLote'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadLocal"))
                 {
-                    var t27 = con.CreateCommand("drop table 'EntidadLocal'");
-                    t27.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadLocal'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadVersionado"))
                 {
-                    var t28 = con.CreateCommand("drop table 'EntidadVersionado'");
-                    t28.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadVersionado'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadObservacion"))
                 {
-                    var t29 = con.CreateCommand("drop table 'EntidadObservacion'");
-                    t29.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadObservacion'").ExecuteNonQuery();
                 }
                 if (ExisteTabla("EntidadObservacionGralProveedor"))
                 {
-                    var t30 = con.CreateCommand("drop table 'EntidadObservacionGralProveedor'");
-                    t30.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadObservacionGralProveedor'").ExecuteNonQuery();
                 }
 
                 if (ExisteTabla("EntidadRelacionTiendaGrupo"))
                 {
-                    var t31= con.CreateCommand("drop table 'EntidadRelacionTiendaGrupo'");
-                    t31.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadRelacionTiendaGrupo'").ExecuteNonQuery();
                 }
                 //Rendiciones de Gasto
                 if (ExisteTabla("EntidadImagenesRendicionGasto"))
                 {
-                    var t32 = con.CreateCommand("drop table 'EntidadImagenesRendicionGasto'");
-                    t32.ExecuteNonQuery();
+                    con.CreateCommand("drop table 'EntidadImagenesRendicionGasto'").ExecuteNonQuery();
                 }
 
                 return "OK";
@@ -911,9 +881,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // Only rows whose Borrado is exactly "N" are matched. Any other value, including
                 // null or lowercase, hides the state. Returns null both when nothing matches and
                 // when the query fails.
-                var item = con.Table<EntidadEstado>().Where(x => x.Valor == estado && x.Borrado == "N").FirstOrDefault();
-
-                return item;
+                return con.Table<EntidadEstado>().Where(x => x.Valor == estado && x.Borrado == "N").FirstOrDefault();
             }
             catch (Exception)
             {

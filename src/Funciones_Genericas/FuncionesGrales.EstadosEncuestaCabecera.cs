@@ -201,8 +201,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             SQLite.SQLiteConnection db = contexto.CreateDB();
             try
             {
-                var aplica = tipo;
-                return db.Table<EntidadEncuestaCabecera>().Where(z => z.Aplica == aplica).OrderBy(z => z.Orden).FirstOrDefault();
+                return db.Table<EntidadEncuestaCabecera>().Where(z => z.Aplica == tipo).OrderBy(z => z.Orden).FirstOrDefault();
             }
             catch (Exception)
             {

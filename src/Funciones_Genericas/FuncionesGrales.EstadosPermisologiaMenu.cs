@@ -15,10 +15,9 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             SQLiteConnection conn = contexto.CreateDB();
             try
             {
-                var db = item;
                 // Only the first row that matches IdMuestra plus CodigoEan is updated. Any
                 // duplicate rows for the same sample and EAN keep their old state.
-                var carga = conn.Table<EntidadMovimientos>().Where(z => z.IdMuestra == db.IdMuestra && z.CodigoEan == db.CodigoEan).FirstOrDefault();
+                var carga = conn.Table<EntidadMovimientos>().Where(z => z.IdMuestra == item.IdMuestra && z.CodigoEan == item.CodigoEan).FirstOrDefault();
 
                 // When no row matches, the call does nothing and reports nothing, so the caller
                 // cannot tell an update from a miss.
@@ -54,8 +53,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             SQLiteConnection conn = contexto.CreateDB();
             try
             {
-                var db = item;
-                var carga = conn.Table<EntidadMovimientos>().Where(z => z.IdMuestra == db.IdMuestra && z.CodigoEan == db.CodigoEan).FirstOrDefault();
+                var carga = conn.Table<EntidadMovimientos>().Where(z => z.IdMuestra == item.IdMuestra && z.CodigoEan == item.CodigoEan).FirstOrDefault();
 
                 if (carga != null)
                 {
@@ -85,8 +83,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             SQLiteConnection conn = contexto.CreateDB();
             try
             {
-                var db = item;
-                var carga = conn.Table<EntidadMovimientos>().Where(z => z.IdMuestra == db.IdMuestra && z.CodigoEan == db.CodigoEan).FirstOrDefault();
+                var carga = conn.Table<EntidadMovimientos>().Where(z => z.IdMuestra == item.IdMuestra && z.CodigoEan == item.CodigoEan).FirstOrDefault();
 
                 if (carga != null)
                 {

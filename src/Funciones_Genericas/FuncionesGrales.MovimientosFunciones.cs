@@ -27,14 +27,12 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // drop from throwing when a table is absent.
                 if (ExisteTabla("EntidadEncuestaCabecera"))
                 {
-                    var q = conexion.CreateCommand("drop table 'EntidadEncuestaCabecera'");
-                    q.ExecuteNonQuery();
+                    conexion.CreateCommand("drop table 'EntidadEncuestaCabecera'").ExecuteNonQuery();
                 }
 
                 if (ExisteTabla("EntidadEncuestaDetalle"))
                 {
-                    var q = conexion.CreateCommand("drop table 'EntidadEncuestaDetalle'");
-                    q.ExecuteNonQuery();
+                    conexion.CreateCommand("drop table 'EntidadEncuestaDetalle'").ExecuteNonQuery();
                 }
 
                 // Entries are fetched for this sample only and deleted one by one. Entries for

@@ -128,8 +128,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
                 var items = db.Table<Entidades.EntidadMovimientos>();
-                Entidades.EntidadMovimientos porta = items.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
-                return porta;
+                return items.Where(z => z.IdMuestra == vMuestra && z.CodigoEan == vGtin).FirstOrDefault();
             }
             catch
             {
@@ -149,8 +148,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
                 var items = db.Table<Entidades.EntidadMovimientos>();
-                IList<Entidades.EntidadMovimientos> porta = items.Where(z => z.IdMuestra == vMuestra).ToList();
-                return porta;
+                return items.Where(z => z.IdMuestra == vMuestra).ToList();
             }
             catch
             {

@@ -97,8 +97,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 var tableInfo = db.GetTableInfo("EntidadRelacionTiendaGrupo");
                 TableQuery<EntidadRelacionTiendaGrupo> table = db.Table<EntidadRelacionTiendaGrupo>();
-                var query = table.Where(z => z.IdSessiontiendaGrupo == idsessionrelacion).FirstOrDefault();
-                return query;                
+                return table.Where(z => z.IdSessiontiendaGrupo == idsessionrelacion).FirstOrDefault();
             }
             catch (System.Exception ex)
             {

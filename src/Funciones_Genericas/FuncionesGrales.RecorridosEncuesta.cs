@@ -16,8 +16,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var db = contexto.CreateDB();
             try
             {
-                var lista = db.Table<EntidadImagenesRendicionGasto>().Where(z => z.IdSessionTiendaGrupo == idsessiongrupotiendagrupo).ToList();
-                return lista;
+                return db.Table<EntidadImagenesRendicionGasto>().Where(z => z.IdSessionTiendaGrupo == idsessiongrupotiendagrupo).ToList();
             }
             catch (Exception ex)
             {
@@ -126,8 +125,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
             try
             {
-                var lista = db.Table<EntidadEncuestaDetalle>().ToList();
-                return lista;
+                return db.Table<EntidadEncuestaDetalle>().ToList();
             }
             catch (Exception ex)
             {
@@ -147,8 +145,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var db = contexto.CreateDB();
             try
             {
-                var lista = db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdProveedor == proveedor).ToList();
-                return lista;
+                return db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra && z.IdProveedor == proveedor).ToList();
             }
             catch (Exception ex)
             {
@@ -166,8 +163,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var db = contexto.CreateDB();
             try
             {
-                var lista = db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra).ToList();
-                return lista;
+                return db.Table<EntidadEncuestaResultado>().Where(z => z.Muestra == muestra).ToList();
             }
             catch (Exception ex)
             {
@@ -186,8 +182,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var db = contexto.CreateDB();
             try
             {
-                var lista = db.Table<EntidadObservacionGralProveedor>().Where(z => z.MUESTRA == muestra).ToList();
-                return lista;
+                return db.Table<EntidadObservacionGralProveedor>().Where(z => z.MUESTRA == muestra).ToList();
             }
             catch (Exception ex)
             {
@@ -205,8 +200,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var db = contexto.CreateDB();
             try
             {
-                var lista = db.Table<EntidadEncuestaResultado>().Where(z => z.NroEncuesta == encuesta && z.Muestra == muestra).ToList();
-                return lista;
+                return db.Table<EntidadEncuestaResultado>().Where(z => z.NroEncuesta == encuesta && z.Muestra == muestra).ToList();
             }
             catch (Exception ex)
             {

@@ -217,8 +217,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             try
             {
 
-                var result = context.Table<EntidadRelacionTiendaGrupo>().Where(z => z.IdSessiontiendaGrupo == idsessionTiendaGrupo).FirstOrDefault();
-                return result;
+                return context.Table<EntidadRelacionTiendaGrupo>().Where(z => z.IdSessiontiendaGrupo == idsessionTiendaGrupo).FirstOrDefault();
             }
             catch (Exception)
             {
@@ -275,8 +274,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var context = contexto.CreateDB();
             try
             {
-                var result = context.Table<EntidadImagenesRendicionGasto>().Where(z => z.IdSessionTiendaGrupo == idsessiongrupotiendagrupo).Count();
-                return result;
+                return context.Table<EntidadImagenesRendicionGasto>().Where(z => z.IdSessionTiendaGrupo == idsessiongrupotiendagrupo).Count();
             }
             catch (Exception)
             {
