@@ -93,9 +93,9 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // A missing item sends "0", a near-missing item sends "3", and any other
                     // reading state sends "0".
                     view.LECTURA = movimiento.EstadoLectura == Leido() ?
-                        movimiento.Releva == PrimerRelevamiento() ? "1" : "2" :
-                        movimiento.EstadoLectura == Faltante() ? "0" :
-                        movimiento.EstadoLectura == Cuasifaltante() ? "3" : "0";
+                        movimiento.Releva == PrimerRelevamiento() ? PrimerRelevamiento() : SegundoRelevamiento() :
+                        movimiento.EstadoLectura == Faltante() ? NoseRelevo() :
+                        movimiento.EstadoLectura == Cuasifaltante() ? Cuasifalta() : NoseRelevo();
 
                     // QUIEBRE follows the same reading states. Read items and unknown states both
                     // map to QuiebreNo.

@@ -59,7 +59,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     if (movimiento.EstadoCuasifaltante == Cuasifaltante())
                     {
                         movimiento.CuasifaltanteRelevado = "0";
-                        movimiento.Quiebre = "N";
+                        movimiento.Quiebre = QuiebreNo();
                     }
                     // Each counter whose state flag is active is reset to "0" so a missing product
                     // carries no front, lot or expiry reading.
@@ -103,7 +103,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         if (chequeado1.EstadoCuasifaltante == Cuasifaltante())
                         {
                             chequeado1.CuasifaltanteRelevado = "0";
-                            chequeado1.Quiebre = "N";
+                            chequeado1.Quiebre = QuiebreNo();
                         }
                         if (chequeado1.EstadoFrenteProducto == FrenteProducto())
                         {
