@@ -46,7 +46,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -71,7 +71,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -101,7 +101,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -139,7 +139,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -176,7 +176,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -213,7 +213,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -249,7 +249,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -306,7 +306,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -360,7 +360,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -480,7 +480,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -527,7 +527,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -566,7 +566,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

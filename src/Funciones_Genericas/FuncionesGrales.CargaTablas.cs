@@ -210,7 +210,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // The caller receives the raw exception text instead of "Error", unlike the
                 // loaders below.
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

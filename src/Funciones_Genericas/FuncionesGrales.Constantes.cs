@@ -64,7 +64,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // The match is exact and case-sensitive, and motivoIngresado is not trimmed. "
                     // 12" never matches "12". The first matching index wins if two entries share
                     // an ID.
-                    if (motivos[i].ToString().Split('-')[0].Trim() == motivoIngresado)
+                    if (motivos[i].Split('-')[0].Trim() == motivoIngresado)
                     {
                         return i;
                     }
@@ -1308,7 +1308,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // The exception text is returned in place of "OK". Callers can only tell success
                 // from failure by comparing with "OK".
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -1360,7 +1360,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // The exception message is returned as the result, so any value other than "OK"
                 // means failure.
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

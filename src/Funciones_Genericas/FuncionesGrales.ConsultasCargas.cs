@@ -426,7 +426,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -452,7 +452,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

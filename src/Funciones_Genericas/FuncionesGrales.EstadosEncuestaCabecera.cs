@@ -33,36 +33,36 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         {
             try
             {
-                if (estado == ItemLeidos().ToString())
+                if (estado == ItemLeidos())
                 {
                     return Leido();
                 }
-                if (estado == ItemCambioCodigo().ToString())
+                if (estado == ItemCambioCodigo())
                 {
                     return Cambiocodigo() + " " + eMovimientos.CambioCodigo;
                 }
-                if (estado == ItemFaltantes().ToString())
+                if (estado == ItemFaltantes())
                 {
                     // Whether the submotive reports a quantity decides if " Cantidad: " plus Stock
                     // is appended.
-                    var reporteCantidad = VerificarCantidadMotivo(eMovimientos.IdSubmotivo.ToString().Trim());
+                    var reporteCantidad = VerificarCantidadMotivo(eMovimientos.IdSubmotivo.Trim());
                     if (reporteCantidad == false)
                     {
                         return Faltante() + " " + eMovimientos.IdSubmotivo;
                     }
                     return Faltante() + " " + eMovimientos.IdSubmotivo + " Cantidad: " + eMovimientos.Stock;
                 }
-                if (estado == ItemFrentePorCategoria().ToString())
+                if (estado == ItemFrentePorCategoria())
                 {
                     // Per-category front readings have no per-item text, so an empty string is
                     // returned instead of null.
                     return string.Empty;
                 }
-                if (estado == ItemPrecioFrenteCantidad().ToString())
+                if (estado == ItemPrecioFrenteCantidad())
                 {
                     return eMovimientos.EstadoLectura;
                 }
-                if (estado == ItemNoEncontrados().ToString())
+                if (estado == ItemNoEncontrados())
                 {
                     return NoEncuentro();
                 }
@@ -82,31 +82,31 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
         {
             try
             {
-                if (estado == ItemLeidos().ToString())
+                if (estado == ItemLeidos())
                 {
                     return Leido();
                 }
-                if (estado == ItemCambioCodigo().ToString())
+                if (estado == ItemCambioCodigo())
                 {
                     return Leido();
                 }
-                if (estado == ItemFaltantes().ToString())
+                if (estado == ItemFaltantes())
                 {
                     return Faltante();
                 }
-                if (estado == ItemFrentePorCategoria().ToString())
+                if (estado == ItemFrentePorCategoria())
                 {
                     return string.Empty;
                 }
-                if (estado == ItemFrentePorProducto().ToString())
+                if (estado == ItemFrentePorProducto())
                 {
                     return Cuasifaltante();
                 }
-                if (estado == ItemNoEncontrados().ToString())
+                if (estado == ItemNoEncontrados())
                 {
                     return NoEncuentro();
                 }
-                if (estado == ItemPrecio().ToString())
+                if (estado == ItemPrecio())
                 {
                     return Leido();
                 }
@@ -177,7 +177,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // tamanio must not be null, otherwise this throws NullReferenceException before
                 // the query.
-                var aplica = tamanio.ToString().Trim() == Hipermercado() ? Retails() : tamanio.ToString().Trim() == Supermercado() ? Retails() : tamanio.ToString().Trim() == Minimercado() ? Retails() : tamanio.ToString().Trim() == Proximercado() ? Retails() : Farmacias();
+                var aplica = tamanio.Trim() == Hipermercado() ? Retails() : tamanio.Trim() == Supermercado() ? Retails() : tamanio.Trim() == Minimercado() ? Retails() : tamanio.Trim() == Proximercado() ? Retails() : Farmacias();
                 return db.Table<EntidadEncuestaCabecera>().Where(z => z.Aplica==aplica).OrderBy(z => z.Orden).FirstOrDefault();
             }
             catch (Exception)

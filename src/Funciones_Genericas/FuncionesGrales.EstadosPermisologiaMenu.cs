@@ -242,24 +242,24 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
             //Valida cual no esta en la lista de Funciones asignadas y la Oculta del Menu.
             //Filtro de Cambio de Código.
-            if (funciones.Where(x => x.Descripcion == FiltroCambioCodigo().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroCambioCodigo()).Count() == 0)
             {
                 // FindItem returns null if this id is not in the inflated menu, and the SetVisible
                 // call then throws, so every menu passed in must contain all of these items.
                 p.Menu.FindItem(Resource.Id.mnuCambiarCodigo).SetVisible(false);
             }
             //Filtro de Precio Frente a Producto
-            if (funciones.Where(x => x.Descripcion == FiltroPrecioFrenteProducto().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroPrecioFrenteProducto()).Count() == 0)
             {
                 p.Menu.FindItem(Resource.Id.mnuPrecioPublicado).SetVisible(false);
             }
             //Filtro de Precio Frente a Categoria
-            if (funciones.Where(x => x.Descripcion == FiltroFrenteCategoria().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroFrenteCategoria()).Count() == 0)
             {
                 p.Menu.FindItem(Resource.Id.mnuPrecioPublicadoFrenteCategoria).SetVisible(false);
             }
             //Filtro de Faltante 1 Releva.
-            if (funciones.Where(x => x.Descripcion == FiltroFaltante1Releva().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroFaltante1Releva()).Count() == 0)
             {
                 //Segun el estado del relevamiento oculta la opción de Faltante.
                 if(relevamiento == EstadoIniciado() || relevamiento == EstadoGenerado() || relevamiento == EstadoRelevando() || relevamiento == EstadoReleva1() || relevamiento == EstadoDALVIREN())
@@ -270,7 +270,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
             }
             //Filtro de Faltante 2 Releva.
-            if (funciones.Where(x => x.Descripcion == FiltroFaltante2Releva().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroFaltante2Releva()).Count() == 0)
             {
                 //Segun el estado del relevamiento oculta la opción de Faltante.
                  if(relevamiento == EstadoReleva2() || relevamiento == EstadoDALVIREN())
@@ -279,7 +279,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 }
             }
             //Filtro de No Encontrado 1 Releva.
-            if (funciones.Where(x => x.Descripcion == FiltroNoEncontrado1Releva().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroNoEncontrado1Releva()).Count() == 0)
             {
                 //Segun el estado del relevamiento oculta la opción de No Encontrado.
                 if (relevamiento == EstadoIniciado() || relevamiento == EstadoGenerado() || relevamiento == EstadoRelevando() || relevamiento == EstadoReleva1() || relevamiento == EstadoDALVIREN())
@@ -288,7 +288,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 }
             }
             //Filtro de No Encontrado 2 Releva.
-            if (funciones.Where(x => x.Descripcion == FiltroNoEncontrado2Releva().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == FiltroNoEncontrado2Releva()).Count() == 0)
             {
                 //Segun el estado del relevamiento oculta la opción de No Encontrado.
                 if (relevamiento == EstadoReleva2() ||  relevamiento == EstadoDALVIREN())
@@ -306,22 +306,22 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             var funciones = GetFunciones(perfil, campania);
 
             //Filtro de Menu Releva 1.
-            if (funciones.Where(x => x.Descripcion == MenuReleva1().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == MenuReleva1()).Count() == 0)
             {
                 p.Menu.FindItem(Resource.Id.mnuRelevamiento1).SetVisible(false);
             }
             //Filtro de Menu Releva 2.
-            if (funciones.Where(x => x.Descripcion == MenuReleva2().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == MenuReleva2()).Count() == 0)
             {
                 p.Menu.FindItem(Resource.Id.mnuRelevamiento2).SetVisible(false);
             }
             //Filtro de Menu Frente Categoria.
-            if (funciones.Where(x => x.Descripcion == MenuFrenteCategoria().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == MenuFrenteCategoria()).Count() == 0)
             {
                 p.Menu.FindItem(Resource.Id.mnuprecioCategoria).SetVisible(false);
             }
             //Filtro de Menu Encuesta.
-            if (funciones.Where(x => x.Descripcion == MenuEncuesta().ToString()).Count() == 0)
+            if (funciones.Where(x => x.Descripcion == MenuEncuesta()).Count() == 0)
             {
                 p.Menu.FindItem(Resource.Id.mnuEncuesta).SetVisible(false);
             }

@@ -106,18 +106,18 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
                     // Null optional fields are sent as empty strings, so the package never carries
                     // null for these columns.
-                    view.LECTURA_HORA = movimiento.LecturaHora == null ? string.Empty : movimiento.LecturaHora.ToString();
-                    view.ID_SUBMOTIVO = movimiento.IdSubmotivo == null ? string.Empty : movimiento.IdSubmotivo.ToString();
-                    view.ID_VALIDO = movimiento.IdValido == null ? string.Empty : movimiento.IdValido.ToString();
-                    view.STOCK = movimiento.Stock == null ? string.Empty : movimiento.Stock.ToString();
+                    view.LECTURA_HORA = movimiento.LecturaHora == null ? string.Empty : movimiento.LecturaHora;
+                    view.ID_SUBMOTIVO = movimiento.IdSubmotivo == null ? string.Empty : movimiento.IdSubmotivo;
+                    view.ID_VALIDO = movimiento.IdValido == null ? string.Empty : movimiento.IdValido;
+                    view.STOCK = movimiento.Stock == null ? string.Empty : movimiento.Stock;
                     // This field has no null branch, unlike the fields around it.
                     view.CUASIFALTANTE_PARAMETRIZADO = movimiento.CuasifaltanteSeteado.ToString();
-                    view.CUASIFALTANTE_RELEVADO = movimiento.CuasifaltanteRelevado == null ? string.Empty : movimiento.CuasifaltanteRelevado.ToString();
-                    view.NUEVOCODIGO = movimiento.CambioCodigo == null ? string.Empty : movimiento.CambioCodigo.ToString();
-                    view.PRECIO = movimiento.Precio == null ? string.Empty : movimiento.Precio.ToString();
-                    view.FRENTE = movimiento.Frente == null ? string.Empty : movimiento.Frente.ToString();
-                    view.LOTE = movimiento.Lote == null ? string.Empty : movimiento.Lote.ToString();
-                    view.VENCIMIENTO = movimiento.Vencimiento == null ? string.Empty : movimiento.Vencimiento.ToString();
+                    view.CUASIFALTANTE_RELEVADO = movimiento.CuasifaltanteRelevado == null ? string.Empty : movimiento.CuasifaltanteRelevado;
+                    view.NUEVOCODIGO = movimiento.CambioCodigo == null ? string.Empty : movimiento.CambioCodigo;
+                    view.PRECIO = movimiento.Precio == null ? string.Empty : movimiento.Precio;
+                    view.FRENTE = movimiento.Frente == null ? string.Empty : movimiento.Frente;
+                    view.LOTE = movimiento.Lote == null ? string.Empty : movimiento.Lote;
+                    view.VENCIMIENTO = movimiento.Vencimiento == null ? string.Empty : movimiento.Vencimiento;
                     view.IDRENGLON = movimiento.IdRenglon.ToString();
                     view.IDMUESTRA = movimiento.IdMuestra.ToString();
                     view.RELEVA = movimiento.Releva.ToString();
@@ -366,7 +366,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // The exception message is returned as the result, so callers tell success apart
                 // only by comparing against "OK".
-                return e.Message.ToString();
+                return e.Message;
             }
             finally
             {

@@ -33,8 +33,8 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 // stay in step.
                 if (!chekeado)
                 {
-                    movimiento.IdSubmotivo = (idSubmotivo[0]).ToString().Trim();
-                    movimiento.IdValido = (idSubmotivo[0]).ToString().Trim();
+                    movimiento.IdSubmotivo = idSubmotivo[0].Trim();
+                    movimiento.IdValido = idSubmotivo[0].Trim();
                     movimiento.EstadoLectura = Faltante();
                     movimiento.Quiebre = QuiebreSi();
                     // Minutes are zero-padded to two digits, so 9:05 is stored as "09:05"; hour
@@ -46,9 +46,9 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // a leading minus, so a cantidad of "3" becomes "-3"; Positivo() and any
                         // other value keep it unsigned. The stock is only touched when requiere is
                         // true and is otherwise left as it was.
-                        movimiento.Stock = (GetEnteroMotivo((idSubmotivo[0]).ToString().Trim()).Equals(Positivo())
+                        movimiento.Stock = (GetEnteroMotivo(idSubmotivo[0].Trim()).Equals(Positivo())
                             ? cantidad
-                            : (GetEnteroMotivo((idSubmotivo[0]).ToString().Trim()).Equals(Negativo())
+                            : (GetEnteroMotivo(idSubmotivo[0].Trim()).Equals(Negativo())
                             ? "-" + cantidad
                             : cantidad));
                     }
@@ -87,16 +87,16 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                                                            select z).ToList<EntidadMovimientos>();
                     foreach (var chequeado1 in chequeados)
                     {
-                        chequeado1.IdSubmotivo = (idSubmotivo[0]).ToString().Trim();
-                        chequeado1.IdValido = (idSubmotivo[0]).ToString().Trim();
+                        chequeado1.IdSubmotivo = idSubmotivo[0].Trim();
+                        chequeado1.IdValido = idSubmotivo[0].Trim();
                         chequeado1.EstadoLectura = Faltante();
                         chequeado1.Quiebre = QuiebreSi();
                         chequeado1.LecturaHora = DateTime.Now.ToString("HH':'mm");
                         if (requiere)
                         {
-                            chequeado1.Stock = (GetEnteroMotivo((idSubmotivo[0]).ToString().Trim()).Equals(Positivo())
+                            chequeado1.Stock = (GetEnteroMotivo(idSubmotivo[0].Trim()).Equals(Positivo())
                                 ? cantidad
-                                : (GetEnteroMotivo((idSubmotivo[0]).ToString().Trim()).Equals(Negativo())
+                                : (GetEnteroMotivo(idSubmotivo[0].Trim()).Equals(Negativo())
                                 ? "-" + cantidad
                                 : cantidad));
                         }
@@ -213,7 +213,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception Ex)
             {
-                return Ex.Message.ToString();
+                return Ex.Message;
             }
             finally
             {
@@ -274,7 +274,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception Ex)
             {
-                return Ex.Message.ToString();
+                return Ex.Message;
 
             }
             finally

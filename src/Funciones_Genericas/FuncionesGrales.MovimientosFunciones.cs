@@ -85,7 +85,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

@@ -42,7 +42,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -77,7 +77,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -136,7 +136,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -154,7 +154,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // Trimmed before both lookup and insert, so padded and unpadded supplier names
                 // share one row. A null value throws and the message is returned.
-                proveedor = proveedor.ToString().Trim();
+                proveedor = proveedor.Trim();
 
                 var tableInfo = db.GetTableInfo("EntidadObservacionGralProveedor");
                 TableQuery<EntidadObservacionGralProveedor> table = db.Table<EntidadObservacionGralProveedor>();
@@ -181,7 +181,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -198,7 +198,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // Trimmed the same way as when saving, so the lookup finds the row that was
                 // stored.
-                proveedor = proveedor.ToString().Trim();
+                proveedor = proveedor.Trim();
                 var tableInfo = db.GetTableInfo("EntidadObservacionGralProveedor");
                 TableQuery<EntidadObservacionGralProveedor> table = db.Table<EntidadObservacionGralProveedor>();
 
@@ -271,7 +271,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -330,7 +330,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (System.Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

@@ -45,19 +45,19 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // The function name is trimmed and upper-cased before comparing, so this matches
                 // only if Descripcion is stored in upper case with no surrounding spaces.
-                if (funciones.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionCambioCodigo().Trim().ToUpper()).Count() == 0)
                 {
                     btncc.Visibility = Android.Views.ViewStates.Gone;
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().Trim().ToUpper()).Count() == 0)
                 {
                     btnen.Visibility = Android.Views.ViewStates.Gone;
                     spne.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionFaltante1Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionFaltante1Releva().Trim().ToUpper()).Count() == 0)
                 {
                     btnfa.Visibility = Android.Views.ViewStates.Gone;
                     spfa.Visibility = Android.Views.ViewStates.Gone;
@@ -67,20 +67,20 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             if (Actividad == SegundoRelevamiento())
             {
 
-                if (funciones.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionCambioCodigo().Trim().ToUpper()).Count() == 0)
                 {
                     btncc.Visibility = Android.Views.ViewStates.Gone;
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
 
 
-                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado2Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado2Releva().Trim().ToUpper()).Count() == 0)
                 {
                     btnen.Visibility = Android.Views.ViewStates.Gone;
                     spne.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionFaltante2Releva().Trim().ToUpper()).Count() == 0)
                 {
                     btnfa.Visibility = Android.Views.ViewStates.Gone;
                     spfa.Visibility = Android.Views.ViewStates.Gone;
@@ -89,13 +89,13 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
 
             if (Actividad == MenuListado())
             {
-                if (funciones.Where(x => x.Descripcion == FuncionCambioCodigo().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionCambioCodigo().Trim().ToUpper()).Count() == 0)
                 {
                     btncc.Visibility = Android.Views.ViewStates.Gone;
                     spcc.Visibility = Android.Views.ViewStates.Gone;
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado1Releva().ToString()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado1Releva()).Count() == 0)
                 {
                     // In the listing screen the "not found" button is hidden only when the profile
                     // lacks the first-pass function and the schedule is in one of these states; in
@@ -107,7 +107,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado2Releva().ToString()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionNoEncontrado2Releva()).Count() == 0)
                 {
                     // The DALVIREN state appears in both the first-pass and second-pass lists, so
                     // for that state both functions are checked, and either missing one hides the
@@ -119,7 +119,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionFaltante1Releva().ToString()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionFaltante1Releva()).Count() == 0)
                 {
                     if (crono.Estado == EstadoIniciado() || crono.Estado == EstadoGenerado() || crono.Estado == EstadoReleva1() || crono.Estado == EstadoDALVIREN() || crono.Estado == EstadoRelevando())
                     {
@@ -128,7 +128,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     }
                 }
 
-                if (funciones.Where(x => x.Descripcion == FuncionFaltante2Releva().ToString()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionFaltante2Releva()).Count() == 0)
                 {
                     if (crono.Estado == EstadoReleva2() || crono.Estado == EstadoDALVIREN())
                     {
@@ -138,7 +138,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 }
 
 
-                if (funciones.Where(x => x.Descripcion == FuncionMulticheckMotivos().ToString().Trim().ToUpper()).Count() == 0)
+                if (funciones.Where(x => x.Descripcion == FuncionMulticheckMotivos().Trim().ToUpper()).Count() == 0)
                 {
                     // Invisible, not Gone, so the checkbox keeps its place in the layout while
                     // hidden.
@@ -212,33 +212,33 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                         // the line is "DESC  //STOCK: 5  //PLU: 123".
                         if (cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
                         {
-                            return movimiento.Descripcion.ToString().ToUpper() + "  //STOCK: " + movimiento.Stock + "  //PLU: " + movimiento.PLU;
+                            return movimiento.Descripcion.ToUpper() + "  //STOCK: " + movimiento.Stock + "  //PLU: " + movimiento.PLU;
                         }
-                        else { return movimiento.Descripcion.ToString().ToUpper() + "  //PLU: " + movimiento.PLU; }
+                        else { return movimiento.Descripcion.ToUpper() + "  //PLU: " + movimiento.PLU; }
                     }
                     else if (movimiento.PLU.Trim() != string.Empty && movimiento.Stock.Trim() == string.Empty)
                     {
-                        return movimiento.Descripcion.ToString().ToUpper() + "  //PLU: " + movimiento.PLU;
+                        return movimiento.Descripcion.ToUpper() + "  //PLU: " + movimiento.PLU;
                     }
                     else if (movimiento.PLU.Trim() == string.Empty && movimiento.Stock.Trim() != string.Empty)
                     {
                         if (cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
                         {
-                            return movimiento.Descripcion.ToString().ToUpper() + "  //STOCK: " + movimiento.Stock;
+                            return movimiento.Descripcion.ToUpper() + "  //STOCK: " + movimiento.Stock;
                         }
                         else
                         {
-                            return movimiento.Descripcion.ToString().ToUpper();
+                            return movimiento.Descripcion.ToUpper();
                         }
                     }
                     // If both values are blank, only the description is shown, in upper case.
-                    return movimiento.Descripcion.ToString().ToUpper();
+                    return movimiento.Descripcion.ToUpper();
                 }
                 else if (movimiento.PLU != null)
                 {
                     if (movimiento.PLU.Trim() != string.Empty)
                     {
-                        return movimiento.Descripcion.ToString().ToUpper() + "  //PLU: " + movimiento.PLU;
+                        return movimiento.Descripcion.ToUpper() + "  //PLU: " + movimiento.PLU;
                     }
                     else
                     {
@@ -248,21 +248,21 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                             {
                                 if (cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
                                 {
-                                    return movimiento.Descripcion.ToString().ToUpper() + "  //STOCK: " + movimiento.Stock;
+                                    return movimiento.Descripcion.ToUpper() + "  //STOCK: " + movimiento.Stock;
                                 }
                                 else
                                 {
-                                    return movimiento.Descripcion.ToString().ToUpper();
+                                    return movimiento.Descripcion.ToUpper();
                                 }
                             }
                             else
                             {
-                                return movimiento.Descripcion.ToString().ToUpper();
+                                return movimiento.Descripcion.ToUpper();
                             }
                         }
                         else
                         {
-                            return movimiento.Descripcion.ToString().ToUpper();
+                            return movimiento.Descripcion.ToUpper();
                         }
                     }
                 }
@@ -272,28 +272,28 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     {
                         if (cronograma.EstadoPrimerRelevamiento == EstadoRelevaCerrado())
                         {
-                            return movimiento.Descripcion.ToString().ToUpper() + "  //STOCK: " + movimiento.Stock;
+                            return movimiento.Descripcion.ToUpper() + "  //STOCK: " + movimiento.Stock;
                         }
                         else
                         {
-                            return movimiento.Descripcion.ToString().ToUpper();
+                            return movimiento.Descripcion.ToUpper();
                         }
                     }
                     else
                     {
-                        return movimiento.Descripcion.ToString().ToUpper();
+                        return movimiento.Descripcion.ToUpper();
                     }
                 }
                 else
                 {
-                    return movimiento.Descripcion.ToString().ToUpper();
+                    return movimiento.Descripcion.ToUpper();
                 }
             }
             catch (Exception)
             {
                 // Any failure, including a failed schedule lookup, falls back to the bare
                 // upper-cased description; this still throws if Descripcion itself is null.
-                return movimiento.Descripcion.ToString().ToUpper();
+                return movimiento.Descripcion.ToUpper();
             }
         }
                
@@ -320,7 +320,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

@@ -259,7 +259,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // Failures come back as the exception message, so callers must compare the result
                 // against "OK" rather than expect an exception.
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

@@ -277,7 +277,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // Failures are returned as text rather than thrown, so callers must compare the
                 // result against "OK".
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {
@@ -299,7 +299,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                     // The reason arrives as display text "code - description"; only the part
                     // before the first dash is used to look up whether it needs a quantity.
                     string[] partesMotivo = (motivo.ToString().Split('-'));
-                    bool requiereCantidad = VerificarCantidadMotivo(partesMotivo[0].ToString().Trim());
+                    bool requiereCantidad = VerificarCantidadMotivo(partesMotivo[0].Trim());
                     EntidadMovimientos resultado = db.Table<EntidadMovimientos>().Where(z => z.IdMuestra == muestra
                         && z.CodigoEan == gtin).FirstOrDefault();
                     if (resultado != null)
@@ -342,7 +342,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             {
                 // As in the code change, any failure comes back as its message instead of an
                 // exception.
-                return ex.Message.ToString();
+                return ex.Message;
             }
             finally
             {

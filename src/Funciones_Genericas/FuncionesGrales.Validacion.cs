@@ -124,7 +124,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
             }
             catch (Exception ex)
             {
-                lstValidacion.Error = ex.Message.ToString();
+                lstValidacion.Error = ex.Message;
                 return lstValidacion;
             }
         }
@@ -210,7 +210,7 @@ namespace com.dalviren.consumomasivo.Funciones_Genericas
                 return mensaje;
             }
             catch (Exception ex)
-            { return ex.Message.ToString(); }
+            { return ex.Message; }
         }
 
 
