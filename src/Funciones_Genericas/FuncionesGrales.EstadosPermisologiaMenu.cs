@@ -1,4 +1,3 @@
-#define DEBUG
 using System;
 using System.Linq;
 using SQLite;
