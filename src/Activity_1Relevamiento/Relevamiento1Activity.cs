@@ -151,11 +151,11 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
             try
             {
                 float dens = Resources.DisplayMetrics.Density;
-                int y = Resources.DisplayMetrics.HeightPixels;
+                int altoPixeles = Resources.DisplayMetrics.HeightPixels;
                 // This converts the screen height from pixels to density-independent units. For
                 // example, 1920 px at density 3.0 gives (1920 - 0.5) / 3 ≈ 639.8, which becomes
                 // 639 and selects the shorter 22-high scan band.
-                double hei = ((y - 0.5f) / dens);
+                double hei = ((altoPixeles - 0.5f) / dens);
 
                 ScreenHeight = (int)hei;
 
@@ -687,8 +687,8 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                         // OnStop is called directly to close the scanner. This turns off the
                         // camera without leaving the screen.
                         OnStop();
-                        Drawable scanner = ContextCompat.GetDrawable(this.ApplicationContext, Resource.Drawable.scanner);
-                        btnScanner.SetImageDrawable(scanner);
+                        Drawable icono = ContextCompat.GetDrawable(this.ApplicationContext, Resource.Drawable.scanner);
+                        btnScanner.SetImageDrawable(icono);
                         flagCamara = false;
                     }
                     else
@@ -696,8 +696,8 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                         // The full-screen flag is passed, but both branches of startScanner use
                         // the same scan rectangle.
                         startScanner(true);
-                        Drawable scanner = ContextCompat.GetDrawable(this.ApplicationContext, Resource.Drawable.camara);
-                        btnScanner.SetImageDrawable(scanner);
+                        Drawable icono = ContextCompat.GetDrawable(this.ApplicationContext, Resource.Drawable.camara);
+                        btnScanner.SetImageDrawable(icono);
                         flagCamara = true;
                     }
                 };
@@ -807,8 +807,8 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                 // The GTIN shown on screen is inserted as both the query and the typed query of a
                 // Google search URL, so the browser opens a search for that code.
                 string strUri = "https://www.google.com/search?source=hp&ei=CXNyXYS-LNqx5OUP-q67sAQ&q=" + filtrogtin + "&oq=" + filtrogtin + "gs_l=psy-ab.3...4271.4271..5282...0.0..0.49.90.2......0....2j1..gws-wiz.....0.O6XRdQh5u8w&ved=0ahUKEwjE5tzeubzkAhXaGLkGHXrXDkYQ4dUDCAU&uact=5";
-                Android.Net.Uri uri2 = Android.Net.Uri.Parse(strUri);
-                Intent intent = new Intent(Intent.ActionView, uri2);
+                Android.Net.Uri uri = Android.Net.Uri.Parse(strUri);
+                Intent intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             }
             catch (Exception error)
@@ -1000,9 +1000,9 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
 
                     // The reason code is the part before the first '-', for example "12" from "12
                     // - Reason". Only that code decides whether the quantity field is shown.
-                    string[] ret = motivo.ToString().Split('-');
+                    string[] partes = motivo.ToString().Split('-');
 
-                    bool muestraCantidad = fGrales.VerificarCantidadMotivo(ret[0].ToString().Trim());
+                    bool muestraCantidad = fGrales.VerificarCantidadMotivo(partes[0].ToString().Trim());
 
                     if (muestraCantidad == true)
                     {
@@ -1071,12 +1071,12 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
             Builder.SetMessage("El relevamiento de la muestra " + muestra + " finalizo exitosamente, puede controlar lo relevado en el listado del surtido.");
             Builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
-                Intent fotoactivity = new Intent(this, typeof(MenuPpalRalleVanActivity));
-                fotoactivity.PutExtra("iduser", iduser);
-                fotoactivity.PutExtra("tipo", tipo);
-                fotoactivity.PutExtra("perfil", perfil);
-                fotoactivity.PutExtra("muestra", muestra);
-                StartActivity(fotoactivity);
+                Intent vistaMenuPpal = new Intent(this, typeof(MenuPpalRalleVanActivity));
+                vistaMenuPpal.PutExtra("iduser", iduser);
+                vistaMenuPpal.PutExtra("tipo", tipo);
+                vistaMenuPpal.PutExtra("perfil", perfil);
+                vistaMenuPpal.PutExtra("muestra", muestra);
+                StartActivity(vistaMenuPpal);
                 this.FinishAffinity();
             });
 
@@ -1196,12 +1196,12 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
             Builder.SetMessage(mensaje.ToString());
             Builder.SetNegativeButton("Cerrar", (senderAlert, args) =>
             {
-                Intent fotoactivity = new Intent(this, typeof(MenuPpalRalleVanActivity));
-                fotoactivity.PutExtra("iduser", iduser);
-                fotoactivity.PutExtra("tipo", tipo);
-                fotoactivity.PutExtra("perfil", perfil);
-                fotoactivity.PutExtra("muestra", muestra);
-                StartActivity(fotoactivity);
+                Intent vistaMenuPpal = new Intent(this, typeof(MenuPpalRalleVanActivity));
+                vistaMenuPpal.PutExtra("iduser", iduser);
+                vistaMenuPpal.PutExtra("tipo", tipo);
+                vistaMenuPpal.PutExtra("perfil", perfil);
+                vistaMenuPpal.PutExtra("muestra", muestra);
+                StartActivity(vistaMenuPpal);
                 this.FinishAffinity();
             });
             Dialog dialog = Builder.Create();
@@ -1315,12 +1315,12 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
             int id = item.ItemId;
             if (id == Android.Resource.Id.Home)
             {
-                Intent fotoactivity = new Intent(this, typeof(MenuPpalRalleVanActivity));
-                fotoactivity.PutExtra("iduser", iduser);
-                fotoactivity.PutExtra("tipo", tipo);
-                fotoactivity.PutExtra("perfil", perfil);
-                fotoactivity.PutExtra("muestra", muestra);
-                StartActivity(fotoactivity);
+                Intent vistaMenuPpal = new Intent(this, typeof(MenuPpalRalleVanActivity));
+                vistaMenuPpal.PutExtra("iduser", iduser);
+                vistaMenuPpal.PutExtra("tipo", tipo);
+                vistaMenuPpal.PutExtra("perfil", perfil);
+                vistaMenuPpal.PutExtra("muestra", muestra);
+                StartActivity(vistaMenuPpal);
                 // FinishAffinity removes this screen and every screen beneath it in the task, so
                 // the menu becomes the only screen left.
                 this.FinishAffinity();
