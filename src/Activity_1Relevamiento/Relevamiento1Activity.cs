@@ -485,9 +485,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                             try
                             {
                                 //Al seleccionar esta opción el programa finaliza el maestro seleccionado.
-                                Object mensaje = new Object();
-                                EventArgs e = new EventArgs();
-                                Finalizar_Click(mensaje, e);
+                                Finalizar_Click(new Object(), new EventArgs());
                             }
                             catch (Exception error)
                             {
@@ -1361,9 +1359,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                 else
                 {
                     DeshabilitarBotonesRelevamiento();
-                    Object mensaje = new Object();
-                    EventArgs e = new EventArgs();
-                    Finalizar_Click(mensaje, e);
+                    Finalizar_Click(new Object(), new EventArgs());
                 }
             }
             catch (Exception error)
@@ -2031,9 +2027,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                     }
                     else
                     {
-                        Object mensaje = new Object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(mensaje, e);
+                        Finalizar_Click(new Object(), new EventArgs());
                     }
                 }
             }
@@ -2048,9 +2042,7 @@ namespace com.dalviren.consumomasivo.Activity_1Relevamiento
                     }
                     else
                     {
-                        Object mensaje = new Object();
-                        EventArgs e = new EventArgs();
-                        Finalizar_Click(mensaje, e);
+                        Finalizar_Click(new Object(), new EventArgs());
                     }
                 }
             }
