@@ -126,9 +126,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                 // ScreenHeight is the screen height in dp, truncated to an int. For example, 1280
                 // px at density 2.0 gives (1280 - 0.5) / 2 = 639.75, which becomes 639.
                 float density = Resources.DisplayMetrics.Density;
-                int dpHeight = Resources.DisplayMetrics.HeightPixels;
-                double ffmin = dpHeight - 0.5f;
-                double ValorDp = ffmin / density;
+                int altoPixeles = Resources.DisplayMetrics.HeightPixels;
+                double altoAjustado = altoPixeles - 0.5f;
+                double ValorDp = altoAjustado / density;
 
                 ScreenHeight = (int)ValorDp;
 
@@ -281,9 +281,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                         // OnStop, without the activity actually stopping.
                         OnStop();
 
-                        Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.camactivada);
+                        Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.camactivada);
 
-                        btnScanner.SetImageDrawable(activeApkIcon);
+                        btnScanner.SetImageDrawable(icono);
 
                         flagCamara = false;
 
@@ -298,9 +298,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                         // restarts the scanner after a 500 ms delay.
                         HabilitarScanner();
 
-                        Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.camdesactivada);
+                        Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.camdesactivada);
 
-                        btnScanner.SetImageDrawable(activeApkIcon);
+                        btnScanner.SetImageDrawable(icono);
 
                         flagCamara = true;
                     }
@@ -334,9 +334,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                             // scanner is not shown.
                             itemMenu = string.Empty;
 
-                            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.leido);
+                            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.leido);
 
-                            btnListado.SetImageDrawable(activeApkIcon);
+                            btnListado.SetImageDrawable(icono);
 
                             HabilitarScanner();
 
@@ -382,9 +382,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                             itemMenu = string.Empty;
 
-                            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.cambiocodigo);
+                            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.cambiocodigo);
 
-                            btnListado.SetImageDrawable(activeApkIcon);
+                            btnListado.SetImageDrawable(icono);
 
                             HabilitarScanner();
 
@@ -425,9 +425,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                             itemMenu = string.Empty;
 
-                            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.faltante);
+                            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.faltante);
 
-                            btnListado.SetImageDrawable(activeApkIcon);
+                            btnListado.SetImageDrawable(icono);
 
                             HabilitarScanner();
 
@@ -467,9 +467,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                             // value.
                             itemMenu = fGrales.ItemFrentePorCategoria().ToString();
 
-                            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.porcategoria);
+                            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.porcategoria);
 
-                            btnListado.SetImageDrawable(activeApkIcon);
+                            btnListado.SetImageDrawable(icono);
 
                             // The scanner is closed because category counts are entered by hand,
                             // with no barcode to read.
@@ -514,9 +514,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                             // while this mode is active.
                             itemMenu = fGrales.ItemPrecioFrenteCantidad().ToString(); ;
 
-                            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.pfc);
+                            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.pfc);
 
-                            btnListado.SetImageDrawable(activeApkIcon);
+                            btnListado.SetImageDrawable(icono);
 
                             // Price, facings, quantity, lot and expiry are typed in through
                             // pop-ups, so the scanner is stopped for this mode.
@@ -555,9 +555,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                             itemMenu = string.Empty;                            
 
-                            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.noencontrado);
+                            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.noencontrado);
 
-                            btnListado.SetImageDrawable(activeApkIcon);
+                            btnListado.SetImageDrawable(icono);
 
                             HabilitarScanner();
 
@@ -1081,9 +1081,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
         {
             // iduser is converted to an int to choose the flag icon. A missing or non-numeric user
             // id throws here.
-            int idBandera = Convert.ToInt32(iduser);
+            int idUsuario = Convert.ToInt32(iduser);
 
-            int idResource = fGrales.Get_DescripcionPais(idBandera);
+            int idResource = fGrales.Get_DescripcionPais(idUsuario);
 
             MenuInflater.Inflate(Resource.Menu.menuEnMuestra, menu);
             
@@ -1173,14 +1173,14 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
             rdSectores.ClearCheck();
             rdSectores.RemoveAllViews();
 
-            foreach (string sectores in lstSectores)
+            foreach (string nombreSector in lstSectores)
             {
                 id++;
 
                 rdSector = new RadioButton(this);
                 rdSector.SetTextColor(Color.Black);
                 rdSector.TextSize = 18;
-                rdSector.Text = sectores;
+                rdSector.Text = nombreSector;
                 // View ids are assigned in sequence starting at 1, one per sector in list order.
                 rdSector.Id = id;
 
@@ -1469,9 +1469,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
         public void MenuPorDefault()
         {
 
-            Drawable activeApkIcon = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.leido);
+            Drawable icono = ContextCompat.GetDrawable(ApplicationContext, Resource.Drawable.leido);
 
-            btnListado.SetImageDrawable(activeApkIcon);
+            btnListado.SetImageDrawable(icono);
 
             busqueda = string.Empty;
 
@@ -1642,9 +1642,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                     // The reason code is the text before the first '-' ("12 - Roto" gives "12").
                     // It decides whether a quantity must be entered.
-                    string[] cantidadMotivo = motivo.ToString().Split('-');
+                    string[] partes = motivo.ToString().Split('-');
 
-                    if (fGrales.VerificarCantidadMotivo(cantidadMotivo[0].ToString().Trim()))
+                    if (fGrales.VerificarCantidadMotivo(partes[0].ToString().Trim()))
                     {
                         titulo.Visibility = ViewStates.Visible;
                         cantidad.Visibility = ViewStates.Visible;
@@ -2074,11 +2074,11 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
                     int nroOrden = Convert.ToInt32(txtOrden.Text) + 1;
 
-                    EntidadRelevaCat2 eframentoXCategoria = fGrales.GetCategoriasPorOrdenAscendente(cronograma, nroOrden.ToString(), contador,busqueda);
+                    EntidadRelevaCat2 frenteXCategoria = fGrales.GetCategoriasPorOrdenAscendente(cronograma, nroOrden.ToString(), contador,busqueda);
 
-                    if (eframentoXCategoria != null)
+                    if (frenteXCategoria != null)
                     {
-                        SetearValoresCategoria(eframentoXCategoria);
+                        SetearValoresCategoria(frenteXCategoria);
                     }
                 }
 
@@ -3205,14 +3205,14 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
         public void barcodeDetected(MWResult result)
         {
-            string gtinLeido = string.Empty;
+            string gtinEnPantalla = string.Empty;
             try
             {
                 if (result != null)
                 {
                     gtin = Convert.ToDouble(result.text.ToString()).ToString();
 
-                    gtinLeido = txtproducto.Text;
+                    gtinEnPantalla = txtproducto.Text;
 
                     if (fGrales.IsNumeric(gtin))
                     {
@@ -3227,7 +3227,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                             // A scan only counts for the product on screen. Pending measurements
                             // are asked for first; otherwise the item is marked read and the list
                             // moves on.
-                            if(gtin.Trim() == gtinLeido.Trim())
+                            if(gtin.Trim() == gtinEnPantalla.Trim())
                             {
                                 EntidadMovimientos mov = fGrales.GetMovimientoxMuestraGtin(muestra, gtin);
                                 if (mov != null)
