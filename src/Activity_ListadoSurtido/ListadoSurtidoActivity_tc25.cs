@@ -296,10 +296,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                                   LinearLayout.LayoutParams.MatchParent, 200);
 							                                               layoutdescripcion.LayoutParameters = paramdescripcion;
 
-							                                               Drawable tiposector = Android.Support.V4.Content.ContextCompat.GetDrawable(
+							                                               Drawable icono = Android.Support.V4.Content.ContextCompat.GetDrawable(
                                                                                this.ApplicationContext,
 							                                                   Resource.Drawable.bnleidopistola);
-							                                               btnListado.SetImageDrawable(tiposector);
+							                                               btnListado.SetImageDrawable(icono);
 
 							                                               busqueda = string.Empty;
 							                                               HabilitarBotonesBasicos();
@@ -350,10 +350,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                                   LinearLayout.LayoutParams.MatchParent, 200);
 							                                               layoutdescripcion.LayoutParameters = paramdescripcion;
 
-							                                               Drawable tiposector =
+							                                               Drawable icono =
 							                                                   Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext,
 							                                                   Resource.Drawable.bnccodigo);
-							                                               btnListado.SetImageDrawable(tiposector);
+							                                               btnListado.SetImageDrawable(icono);
 
 						                                                   busqueda = string.Empty;
 
@@ -401,10 +401,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                                   LinearLayout.LayoutParams.MatchParent, 200);
 							                                               layoutdescripcion.LayoutParameters = paramdescripcion;
 
-							                                               Drawable tiposector =
+							                                               Drawable icono =
 							                                                   Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext,
 							                                                   Resource.Drawable.bnfaltante);
-							                                               btnListado.SetImageDrawable(tiposector);
+							                                               btnListado.SetImageDrawable(icono);
 
 							                                               busqueda = string.Empty;
 
@@ -454,10 +454,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                                   LinearLayout.LayoutParams.MatchParent, 150);
 							                                               layoutdescripcion.LayoutParameters = paramdescripcion;
 
-							                                               Drawable tiposector =
+							                                               Drawable icono =
 							                                                   Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext,
 							                                                   Resource.Drawable.bnfrenteporcategoria);
-							                                               btnListado.SetImageDrawable(tiposector);
+							                                               btnListado.SetImageDrawable(icono);
 
 							                                               busqueda = string.Empty;
 							                                               glb_Estado = fGrales.ItemFrentePorCategoria();
@@ -465,13 +465,13 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                               // Category mode needs category rows for this
 							                                               // schedule; otherwise a fixed "Góndola" view with
 							                                               // disabled navigation is shown.
-							                                               EntidadCronograma e = fGrales.GetCronogramaPorMuestra(muestra);
-							                                               if (fGrales.ExisteRelevaCategoria(e))
+							                                               EntidadCronograma cronograma = fGrales.GetCronogramaPorMuestra(muestra);
+							                                               if (fGrales.ExisteRelevaCategoria(cronograma))
 							                                               {
-								                                               contador = fGrales.GetTotalesxCategoria(e, busqueda);
-								                                               EntidadRelevaCat2 r = fGrales.GetCategoriasPorOrdenAscendente(e, "1",
+								                                               contador = fGrales.GetTotalesxCategoria(cronograma, busqueda);
+								                                               EntidadRelevaCat2 frenteXCategoria = fGrales.GetCategoriasPorOrdenAscendente(cronograma, "1",
 										                                               contador, busqueda);
-								                                               SetearValoresCategoria(r);
+								                                               SetearValoresCategoria(frenteXCategoria);
 							                                               }
 							                                               else
 							                                               {
@@ -501,9 +501,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                                   LinearLayout.LayoutParams.MatchParent, 70);
 							                                               layoutdescripcion.LayoutParameters = paramdescripcion;
 
-							                                               Drawable tiposector =Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext,
+							                                               Drawable icono =Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext,
 							                                                   Resource.Drawable.bnprecioframentecantidad);
-							                                               btnListado.SetImageDrawable(tiposector);
+							                                               btnListado.SetImageDrawable(icono);
 
 						                                                   busqueda = string.Empty;
 							                                               glb_Estado = fGrales.ItemPrecioFrenteCantidad();
@@ -545,9 +545,9 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                                   new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 200);
 							                                               layoutdescripcion.LayoutParameters = paramdescripcion;
 
-							                                               Drawable tiposector = Android.Support.V4.Content.ContextCompat.GetDrawable(
+							                                               Drawable icono = Android.Support.V4.Content.ContextCompat.GetDrawable(
                                                                                this.ApplicationContext, Resource.Drawable.bnnoencontrado);
-							                                               btnListado.SetImageDrawable(tiposector);
+							                                               btnListado.SetImageDrawable(icono);
 
 							                                               busqueda = string.Empty;
 							                                               HabilitarBotonesBasicos();
@@ -794,12 +794,12 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 									                                                }
 									                                                else
 									                                                {
-										                                                string chequeoST =
+										                                                string respuesta =
 												                                                fGrales.AceptarProductoIlegible(
 														                                                muestra,
 														                                                txtproducto.Text.Trim());
 
-										                                                if (chequeoST == "OK")
+										                                                if (respuesta == "OK")
 										                                                {
 											                                                sacarFoto(producto);
 											                                                // After an illegible mark the current list reloads with
@@ -813,7 +813,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 										                                                }
 										                                                else
 										                                                {
-											                                                Toast toast = Toast.MakeText(this, chequeoST.ToString(),
+											                                                Toast toast = Toast.MakeText(this, respuesta.ToString(),
 													                                                ToastLength.Short);
 											                                                toast.SetGravity(GravityFlags.Center, 0, 0);
 											                                                toast.Show();
@@ -959,12 +959,12 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 								                                                if (lstproveedores.Count > 0)
 								                                                {
-									                                                ArrayAdapter<string> adapterCampania = new ArrayAdapter<string>(this,
+									                                                ArrayAdapter<string> adapterProveedores = new ArrayAdapter<string>(this,
 										                                                Android.Resource.Layout.SimpleSpinnerItem, lstproveedores);
-									                                                adapterCampania.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+									                                                adapterProveedores.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 
 									                                                Spinner spProveedores = customView.FindViewById<Spinner>(Resource.Id.spprovedores);
-									                                                spProveedores.Adapter = adapterCampania;
+									                                                spProveedores.Adapter = adapterProveedores;
 									                                                string codempreElegido = string.Empty;
 									                                                spProveedores.ItemSelected += (sender1, e1) =>
 									                                                                              {
@@ -1243,16 +1243,16 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 		{
 			try
 			{
-				string chequeoST = fGrales.AceptarFinalizarMaestro(muestra);
+				string respuesta = fGrales.AceptarFinalizarMaestro(muestra);
 
 				// AceptarFinalizarMaestro answers "OK" when closed, "NPC" when unread records
 				// remain, and anything else means the survey ended but the list must still be
 				// checked.
-				if (chequeoST == "OK")
+				if (respuesta == "OK")
 				{
 					AvisoFinalizacionMaestro(muestra);
 				}
-				else if (chequeoST == "NPC")
+				else if (respuesta == "NPC")
 				{
 					Toast toast = Toast.MakeText(this,
 							"El maestro no se puewde cerrar, han quedado registros sin leer.", ToastLength.Short);
@@ -1549,8 +1549,8 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 		//METODO QUE PERMITE SETEAR EL TIPO DE MENU QUE EL USUARIO VISUALIZARA AL MOMENTO DE QUE INGRESE A LA LECTURA DE PERDIDA
 		public void MenuPorDefault()
 		{
-			Drawable tiposector = Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext, Resource.Drawable.bnleidopistola);
-			btnListado.SetImageDrawable(tiposector);
+			Drawable icono = Android.Support.V4.Content.ContextCompat.GetDrawable(this.ApplicationContext, Resource.Drawable.bnleidopistola);
+			btnListado.SetImageDrawable(icono);
 
 			busqueda = string.Empty;
 			HabilitarBotonesBasicos();
@@ -2555,10 +2555,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 
 						                                if (estado == fGrales.ProductoIlegible())
 						                                {
-							                                string chequeoST =
+							                                string respuesta =
 									                                fGrales.AceptarProductoIlegible(muestra, txtproducto.Text.Trim());
 
-							                                if (chequeoST == "OK")
+							                                if (respuesta == "OK")
 							                                {
 								                                sacarFoto(producto);
 								                                eMovimiento = fGrales.GetMovimientoPorOrdenAscendente(muestra,
@@ -2569,7 +2569,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 							                                }
 							                                else
 							                                {
-								                                Toast toast = Toast.MakeText(this, chequeoST.ToString(), ToastLength.Short);
+								                                Toast toast = Toast.MakeText(this, respuesta.ToString(), ToastLength.Short);
 								                                toast.SetGravity(GravityFlags.Center, 0, 0);
 								                                toast.Show();
 							                                }
@@ -2578,7 +2578,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 						                                if (estado == fGrales.Leido())
 						                                {
 							                                int siguiente = Convert.ToInt32(txtOrden.Text) + 1;
-							                                int anterior = Convert.ToInt32(txtOrden.Text);
+							                                int actual = Convert.ToInt32(txtOrden.Text);
 
 							                                // gtin is the field set by the last scan or button,
 							                                // not the dialog's GTIN text.
@@ -2680,10 +2680,10 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 					                                // reload the same category order.
 					                                if (Resultado == "OK" || Resultado=="Finalizado")
 					                                {
-						                                EntidadCronograma e = fGrales.GetCronogramaPorMuestra(muestra);
-						                                EntidadRelevaCat2 r =
-								                                fGrales.GetCategoriasPorOrdenAscendente(e, txtOrden.Text, contador, busqueda);
-						                                SetearValoresCategoria(r);
+						                                EntidadCronograma cronograma = fGrales.GetCronogramaPorMuestra(muestra);
+						                                EntidadRelevaCat2 frenteXCategoria =
+								                                fGrales.GetCategoriasPorOrdenAscendente(cronograma, txtOrden.Text, contador, busqueda);
+						                                SetearValoresCategoria(frenteXCategoria);
 					                                }
 					                                else
 					                                {
