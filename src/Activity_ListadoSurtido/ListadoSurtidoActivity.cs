@@ -1803,8 +1803,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
             spCC.Visibility = ViewStates.Invisible;
 
             txtproducto.Text = "Góndola";
-            string categoria = string.Empty;
-            txtDescripcion.Text = categoria;
+            txtDescripcion.Text = string.Empty;
         }
 
         /// <summary>

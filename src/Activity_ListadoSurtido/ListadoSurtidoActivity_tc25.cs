@@ -2059,8 +2059,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
 			spCC.Visibility = ViewStates.Invisible;
 
 			txtproducto.Text = "Góndola";
-			string Descripciontxt = string.Empty;
-			txtDescripcion.Text = Descripciontxt;
+			txtDescripcion.Text = string.Empty;
 		}
 
 		public void HabilitarBotones()
