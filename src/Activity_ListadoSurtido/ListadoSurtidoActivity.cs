@@ -1032,7 +1032,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                 // On first creation the scanner starts straight away if the camera is already
                 // allowed. Otherwise permission is requested, and OnRequestPermissionsResult
                 // starts the scanner once it is granted.
-                if ((int)ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) == (int)Android.Content.PM.Permission.Granted)
+                if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted)
                 {
                     startScanner(true);
                 }
@@ -3140,7 +3140,7 @@ namespace com.dalviren.consumomasivo.Activity_ListadoSurtido
                         }
                         else
                         {
-                            if ((int)ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) == (int)Android.Content.PM.Permission.Granted)
+                            if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted)
                             {
                                 startScanner(false);
                             }
