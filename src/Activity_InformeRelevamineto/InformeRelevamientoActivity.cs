@@ -382,9 +382,8 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
             switch (res)
             {
 
-                // 16908332 is the platform id of the action bar home/Up item, which is enabled in
-                // OnCreate.
-                case 16908332:
+                // The action bar home/Up item, which is enabled in OnCreate.
+                case Android.Resource.Id.Home:
                     NuevaInstancia();
                     return true;
 
