@@ -405,10 +405,9 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
 
             this.StartActivity(intent);
 
-            Activity activity_1 = this;
             // FinishAffinity closes this activity and the ones below it in the task, so the main
             // menu just started becomes the only screen left.
-            activity_1.FinishAffinity();
+            this.FinishAffinity();
 
         }
 
