@@ -164,12 +164,12 @@ namespace com.dalviren.consumomasivo.Activity_InformeRelevamineto
         {
             // vIduser must be a numeric string. A null or non-numeric extra makes Convert throw
             // here, outside any catch.
-            int idcampo = fnGrales.Get_DescripcionPais(Convert.ToInt32(vIduser));
+            int iconoPais = fnGrales.Get_DescripcionPais(Convert.ToInt32(vIduser));
 
             MenuInflater.Inflate(Resource.Menu.menufmgosa, menu);
 
             var item = menu.FindItem(Resource.Id.menu_pais);
-            item.SetIcon(idcampo);
+            item.SetIcon(iconoPais);
 
             return base.OnCreateOptionsMenu(menu);
         }
